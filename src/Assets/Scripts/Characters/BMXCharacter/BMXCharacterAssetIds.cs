@@ -1,0 +1,71 @@
+public class BMXCharacterBikeIds : UnityEngine.MonoBehaviour {
+    public enum Characters {
+        BMX_BOY = 0,
+        ERIC = 1,
+        TRENDY_BOY = 2,
+        BMX_GIRL = 3,
+        NINJA = 4,
+        DAREDEVIL = 5,
+        CHEETAH = 6,
+        ROBOT = 7,
+        SAM = 8,
+        MONKEY = 9,
+        ERICA = 10,
+        COREY = 11,
+        SUPERHERO = 12,
+    }
+    public enum Bikes {
+        BMX_BOY_BIKE = 0,
+        BMX_ERIC_BIKE = 1,
+        BMX_GIRL_BIKE = 2,
+        BMX_NINJA_BIKE = 3,
+        BMX_CHEETAH_BIKE = 4,
+        BMX_DAREDEVIL_BIKE = 5,
+        BMX_HIPSTER_BIKE = 6,
+        BMX_ROBOT_BIKE = 7,
+        BMX_SAM_BIKE = 8,
+        BMX_MONKEY_BIKE = 9,
+        BMX_ERICA_BIKE = 10,
+        BMX_COREY_BIKE = 11,
+        BMX_SUPERHERO_BIKE = 12,
+    }
+    public const int BMX_BOY = 0;
+    public const int ERIC = 1;
+    public const int TRENDY_BOY = 2;
+    public const int BMX_GIRL = 3;
+    public const int NINJA = 4;
+    public const int DAREDEVIL = 5;
+    public const int CHEETAH = 6;
+    public const int ROBOT = 7;
+    public const int SAM = 8;
+    public const int MONKEY = 9;
+    public const int ERICA = 10;
+    public const int COREY = 11;
+    public const int SUPERHERO = 12;
+    public const int BMX_BOY_BIKE = 0;
+    public const int BMX_ERIC_BIKE = 1;
+    public const int BMX_GIRL_BIKE = 2;
+    public const int BMX_NINJA_BIKE = 3;
+    public const int BMX_CHEETAH_BIKE = 4;
+    public const int BMX_DAREDEVIL_BIKE = 5;
+    public const int BMX_HIPSTER_BIKE = 6;
+    public const int BMX_ROBOT_BIKE = 7;
+    public const int BMX_SAM_BIKE = 8;
+    public const int MONKEY_BIKE = 9;
+    public const int ERICA_BIKE = 10;
+    public const int COREY_BIKE = 11;
+    public const int SUPERHERO_BIKE = 12;
+    public const int BMX_BOY_GLIDER = 0;
+    public const int BMX_ERIC_GLIDER = 1;
+    public const int BMX_GIRL_GLIDER = 2;
+    public const int BMX_NINJA_GLIDER = 3;
+    public const int BMX_CHEETAH_GLIDER = 4;
+    public const int BMX_DAREDEVIL_GLIDER = 5;
+    public const int BMX_HIPSTER_GLIDER = 6;
+    public const int BMX_ROBOT_GLIDER = 7;
+    public const int SAM_GLIDER = 8;
+    public const int MONKEY_GLIDER = 9;
+    public const int ERICA_GLIDER = 10;
+    public const int COREY_GLIDER = 11;
+    public const int SUPER_HERO_GLIDER = 12;
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+
+
+
+public class GetRandomFromWeightedList
+{
+	public GetRandomFromWeightedList()
+	{
+	}
+	
+	public static WeightedInterface GetRandomItem(WeightedInterface[] list)
+	{
+		float totalWeight = GetTotalWeight(list);
+		
+		float chance = Random.Range(0f, totalWeight);
+		
+		WeightedInterface randomChanceWeighting = list[0];
+		
+		foreach (WeightedInterface chanceWeighting in list)
+		{			
+			if (chance < chanceWeighting.Chance)
+			{
+				randomChanceWeighting = chanceWeighting;
+				break;
+			}
+			else
+			{
+				chance -= chanceWeighting.Chance;       
+			}
+		}
+		
+		return randomChanceWeighting;
+	}
+	
+	
+	private static float GetTotalWeight(WeightedInterface[] list)
+	{
+		float chance = 0f;
+		
+		foreach(WeightedInterface chanceWeighting in list)
+		{
+			chance += chanceWeighting.Chance;  
+		}
+		
+		return chance;
+	}
+	
+
+}
