@@ -9,6 +9,8 @@ using System.Collections.Generic;
 	public const int FacebookReward = 750;
 	
 	public const float CoinSpawnTime = 0.65f;
+	public const float CELL_SIZE = 20f;
+	public const float INSIDE_STREET_BUFFER = 2f;
 	
 	public static GameState GameState;
 	

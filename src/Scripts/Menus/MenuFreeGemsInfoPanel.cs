@@ -7,6 +7,7 @@ public class MenuFreeGemsInfoPanel : IMenu
 {
 	bool m_Animating;	
 	
+	public bool GotEnoughGems;
 	public GameObject ScaleParent;
 	
 	public ButtonEventHandler ButtonGetFreeGems;

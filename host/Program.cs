@@ -1,0 +1,197 @@
+// The start: builds the scene, runs its frames and plays the player's hands from typed commands.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+	public class Program
+	{
+		public static void Main(string[] args)
+		{
+			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+			SceneBuilder scene = SceneBuilder.Build();
+			Console.WriteLine("Commands: tap Menu.Field | tap Menu.Field[i].Button | answer yes|no|ok | back | wait SECONDS | coin | crash | quit");
+			Print();
+			string line;
+			while (!Application.QuitRequested && (line = Console.ReadLine()) != null)
+			{
+				line = line.Trim();
+				if (line.Length == 0)
+				{
+					continue;
+				}
+				Console.WriteLine("> " + line);
+				if (line == "quit")
+				{
+					break;
+				}
+				Console.WriteLine(Command(scene, line));
+				Print();
+			}
+			PlayerPrefs.Save();
+		}
+
+		// Carries out one command and runs the frame that follows it.
+		public static string Command(SceneBuilder scene, string line)
+		{
+			string[] words = line.Split(new char[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+			string argument = words.Length > 1 ? words[1].Trim() : string.Empty;
+			string result = string.Empty;
+			switch (words[0])
+			{
+			case "tap":
+				result = Tap(scene, argument);
+				break;
+			case "answer":
+				if (!AVMsgBox.IsShowingDialog())
+				{
+					return "no dialog is open";
+				}
+				AVMsgBox.Answer((AVMsgBoxResponse)Enum.Parse(typeof(AVMsgBoxResponse), argument, true));
+				break;
+			case "back":
+				Input.PressKey(KeyCode.Escape);
+				break;
+			case "wait":
+				Scene.Run(float.Parse(argument, CultureInfo.InvariantCulture));
+				return string.Empty;
+			case "coin":
+				scene.Player.SendMessage("OnTriggerEnter", scene.Coin.GetComponent<Collider>());
+				break;
+			case "crash":
+				scene.Player.SendMessage("OnTriggerEnter", scene.Obstacle.GetComponent<Collider>());
+				break;
+			default:
+				return "unknown command";
+			}
+			Scene.Frame();
+			return result;
+		}
+
+		static string Tap(SceneBuilder scene, string path)
+		{
+			object target = Resolve(path);
+			Component button = target as Component;
+			if (button == null)
+			{
+				return "no such button: " + path;
+			}
+			if (!button.gameObject.activeInHierarchy)
+			{
+				return "not visible: " + path;
+			}
+			if (button is tk2dUIItem)
+			{
+				((tk2dUIItem)button).SimulateClick();
+			}
+			else if (button is ButtonEventHandler)
+			{
+				((ButtonEventHandler)button).TouchUpInside();
+			}
+			else
+			{
+				return "not a button: " + path;
+			}
+			return string.Empty;
+		}
+
+		// Follows "Menu.Field[i].Field" from the scene's component of that class.
+		public static object Resolve(string path)
+		{
+			string[] parts = path.Split('.');
+			object current = null;
+			foreach (GameObject root in Scene.Roots())
+			{
+				foreach (Component component in root.GetComponents<Component>())
+				{
+					if (component.GetType().Name == parts[0] || (root.name == parts[0] && component is IMenu))
+					{
+						current = component;
+					}
+				}
+			}
+			for (int i = 1; i < parts.Length && current != null; i++)
+			{
+				string name = parts[i];
+				int index = -1;
+				int bracket = name.IndexOf('[');
+				if (bracket >= 0)
+				{
+					index = int.Parse(name.Substring(bracket + 1, name.IndexOf(']') - bracket - 1));
+					name = name.Substring(0, bracket);
+				}
+				FieldInfo field = current.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+				if (field == null)
+				{
+					return null;
+				}
+				current = field.GetValue(current);
+				if (index >= 0)
+				{
+					IList list = current as IList;
+					current = list != null && index < list.Count ? list[index] : null;
+				}
+			}
+			return current;
+		}
+
+		static List<T> InChildren<T>(Transform parent, List<T> found) where T : Component
+		{
+			found.AddRange(parent.gameObject.GetComponents<T>());
+			foreach (Transform child in parent)
+			{
+				InChildren<T>(child, found);
+			}
+			return found;
+		}
+
+		// What a person would see: the menus showing and their texts, coins and gems, the dialog, the sounds and animations that started.
+		public static void Print()
+		{
+			foreach (GameObject root in Scene.Roots())
+			{
+				IMenu menu = root.GetComponent<IMenu>();
+				if (menu == null || !root.activeInHierarchy)
+				{
+					continue;
+				}
+				List<string> texts = new List<string>();
+				foreach (tk2dTextMesh text in InChildren<tk2dTextMesh>(root.transform, new List<tk2dTextMesh>()))
+				{
+					if (text.gameObject.activeInHierarchy && !string.IsNullOrEmpty(text.text))
+					{
+						texts.Add(text.name + "=\"" + text.text + "\"");
+					}
+				}
+				foreach (UILabel label in InChildren<UILabel>(root.transform, new List<UILabel>()))
+				{
+					if (label.gameObject.activeInHierarchy && !string.IsNullOrEmpty(label.text))
+					{
+						texts.Add(label.name + "=\"" + label.text + "\"");
+					}
+				}
+				Console.WriteLine("[menu] " + root.name + (texts.Count > 0 ? ": " + string.Join(", ", texts.ToArray()) : string.Empty));
+			}
+			Console.WriteLine("[wallet] coins " + GameData.CoinsToSpend + ", gems " + GameData.GemsToSpend);
+			if (AVMsgBox.IsShowingDialog())
+			{
+				Console.WriteLine("[dialog] " + AVMsgBox.CurrentTitle + ": " + AVMsgBox.CurrentMessage + " (" + AVMsgBox.CurrentType + ")");
+			}
+			if (AudioSource.StartedLog.Count > 0)
+			{
+				Console.WriteLine("[sound] " + string.Join(", ", AudioSource.StartedLog.ToArray()));
+				AudioSource.StartedLog.Clear();
+			}
+			if (Animation.StartedLog.Count > 0)
+			{
+				Console.WriteLine("[animation] " + string.Join(", ", Animation.StartedLog.ToArray()));
+				Animation.StartedLog.Clear();
+			}
+		}
+	}
+}

@@ -1,0 +1,5 @@
+// The look of the level.
+public enum enCellTheme
+{
+	NewYork
+}

@@ -1,0 +1,5 @@
+public enum CanPurchase
+{
+	YES,
+	NO
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+// Logging wrapper.
+public static class AVDebug
+{
+	public static void Log(object message)
+	{
+		Debug.Log(message);
+	}
+}

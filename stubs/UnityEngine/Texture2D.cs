@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine's Texture2D (the engine is not available here): holds no pixels.
+namespace UnityEngine
+{
+	public class Texture2D : Object
+	{
+		public Texture2D(int width, int height)
+		{
+		}
+	}
+}
