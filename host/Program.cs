@@ -178,6 +178,16 @@ namespace Host
 				Console.WriteLine("[menu] " + root.name + (texts.Count > 0 ? ": " + string.Join(", ", texts.ToArray()) : string.Empty));
 			}
 			Console.WriteLine("[wallet] coins " + GameData.CoinsToSpend + ", gems " + GameData.GemsToSpend);
+			if (GameData.GameState != GameState.Menu)
+			{
+				Console.WriteLine("[run] " + GameData.GameState + ", distance " + GameData.DistanceThisRun + ", score " + (int)GameData.ScoreThisRun + ", coins " + GameData.CoinsCollectedOnRun);
+			}
+			MenuDeath death = (MenuDeath)UnityEngine.Object.FindObjectOfType(typeof(MenuDeath));
+			if (AVAdMobManager.Instance.BannerShowing || AVAdMobManager.Instance.InterstitialsShown > 0 || (death != null && death.houseAd.AdHolder.activeInHierarchy))
+			{
+				Console.WriteLine("[ads] banner " + (AVAdMobManager.Instance.BannerShowing ? "showing" : "hidden") + ", interstitials shown " + AVAdMobManager.Instance.InterstitialsShown
+					+ (death != null && death.houseAd.AdHolder.activeInHierarchy ? ", house ad showing" : string.Empty));
+			}
 			if (AVMsgBox.IsShowingDialog())
 			{
 				Console.WriteLine("[dialog] " + AVMsgBox.CurrentTitle + ": " + AVMsgBox.CurrentMessage + " (" + AVMsgBox.CurrentType + ")");

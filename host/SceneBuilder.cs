@@ -71,6 +71,17 @@ namespace Host
 					Fill(components[c], components[c].gameObject);
 				}
 			}
+			// the death menu's mission tabs sit in its missions tab
+			for (int i = 0; i < death.MissionTabs.Length; i++)
+			{
+				death.MissionTabs[i].transform.parent = death.MissionsTab.transform;
+			}
+			// the house ad's buttons sit in its holders, hidden until an ad shows
+			death.houseAd.Close.transform.parent = death.houseAd.CloseHolder.transform;
+			death.houseAd.AdClick.transform.parent = death.houseAd.AdHolder.transform;
+			death.houseAd.CloseAd();
+			// the card unlock screen's starburst is animated
+			Find<MenuCardCharacterUnlock>().Starburst.AddComponent<Animation>();
 			for (int i = 0; i < m_Roots.Count; i++)
 			{
 				m_Roots[i].SetActive(true);
@@ -93,12 +104,16 @@ namespace Host
 		// The shop's items, one entry per item it sells, as the saved scene sets them.
 		void SetShopItems(MenuShop shop)
 		{
+			// consumables and power-ups sit in the power-up scroll, the packs in the in-app scroll
+			shop.PowerupScroll = Child("PowerupScroll", shop.gameObject);
+			shop.InAppScroll = Child("InAppScroll", shop.gameObject);
 			MenuShop.ItemType[] consumables = new MenuShop.ItemType[] { MenuShop.ItemType.Helmet, MenuShop.ItemType.SuperBoost, MenuShop.ItemType.BonusBlast, MenuShop.ItemType.MysteryCard };
 			shop.ConsumableItems = new MenuShop.ShopConsumable[consumables.Length];
 			for (int i = 0; i < consumables.Length; i++)
 			{
 				shop.ConsumableItems[i] = new MenuShop.ShopConsumable();
 				shop.ConsumableItems[i].itemType = consumables[i];
+				Fill(shop.ConsumableItems[i], shop.PowerupScroll);
 			}
 			MenuShop.ItemType[] powerups = new MenuShop.ItemType[] { MenuShop.ItemType.Magnet, MenuShop.ItemType.Glider, MenuShop.ItemType.Double_Jump, MenuShop.ItemType.Score_Doubler };
 			shop.PowerupItems = new MenuShop.ShopPowerup[powerups.Length];
@@ -107,6 +122,7 @@ namespace Host
 				shop.PowerupItems[i] = new MenuShop.ShopPowerup();
 				shop.PowerupItems[i].itemType = powerups[i];
 				shop.PowerupItems[i].FullLevels = new tk2dSprite[PlayerData.MagnetPrices.Length];
+				Fill(shop.PowerupItems[i], shop.PowerupScroll);
 			}
 			List<MenuShop.InAppItem> inApps = new List<MenuShop.InAppItem>();
 			for (int i = 0; i < AVAppConstants.InAppPurchases.Length; i++)
@@ -115,6 +131,7 @@ namespace Host
 				{
 					MenuShop.InAppItem item = new MenuShop.InAppItem();
 					item.inAppArrayPos = i;
+					Fill(item, shop.InAppScroll);
 					inApps.Add(item);
 				}
 			}
@@ -195,6 +212,11 @@ namespace Host
 			}
 			if (type.IsSubclassOf(typeof(Component)))
 			{
+				if (type == typeof(IMenu))
+				{
+					GameObject panel = Root(name, type);
+					return panel.GetComponent(type);
+				}
 				for (int i = 0; i < m_Roots.Count; i++)
 				{
 					Component existing = m_Roots[i].GetComponent(type);
@@ -202,11 +224,6 @@ namespace Host
 					{
 						return existing;
 					}
-				}
-				if (type == typeof(IMenu))
-				{
-					GameObject panel = Root(name, type);
-					return panel.GetComponent(type);
 				}
 				GameObject child = Child(name, holder);
 				Component component = child.AddComponent(type);

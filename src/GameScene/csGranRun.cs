@@ -67,6 +67,21 @@ public class csGranRun : MonoBehaviour
 		Glider.SetActive(!hideGlider);
 	}
 
+	// Starts a run on the player: the selected character, bike and glider built on it, the camera following it.
+	public void StartRun()
+	{
+		CreateCharacter(false, true);
+		GamePlayer player = FindObjectOfType(typeof(GamePlayer)) as GamePlayer;
+		player.StartRun();
+		Camera.main.GetComponent<csSmoothFollow>().SetNewTarget(player.transform);
+	}
+
+	// The run is over: the camera stops following the player.
+	public void EndRun()
+	{
+		Camera.main.GetComponent<csSmoothFollow>().target = null;
+	}
+
 	private GameObject CreatePart(BMXCharacterAssetData data, Transform parent)
 	{
 		if (!data.IsLoaded())

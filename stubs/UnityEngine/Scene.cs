@@ -172,13 +172,14 @@ namespace UnityEngine
 			{
 				DestroyComponent(component);
 			}
-			go.m_Destroyed = true;
-			go.m_Transform.m_Destroyed = true;
+			// leave the parent before being marked destroyed: a destroyed object equals nothing, so List.Remove would miss it
 			Transform parent = go.m_Transform.m_Parent;
 			if (!ReferenceEquals(parent, null))
 			{
 				parent.m_Children.Remove(go.m_Transform);
 			}
+			go.m_Destroyed = true;
+			go.m_Transform.m_Destroyed = true;
 		}
 
 		private static void DestroyComponent(Component component)

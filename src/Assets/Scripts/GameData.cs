@@ -9,7 +9,7 @@ using System.Collections.Generic;
 	public const int FacebookReward = 750;
 	
 	public const float CoinSpawnTime = 0.65f;
-	public const float CELL_SIZE = 20f;
+	public const float CELL_SIZE = GameConstants.CellSpacing / 2f; // half a cell either side of its centre
 	public const float INSIDE_STREET_BUFFER = 2f;
 	
 	public static GameState GameState;
@@ -126,11 +126,6 @@ using System.Collections.Generic;
 		if(GameData.MagnetTimeRemaining > 0)
 		{
 			Mission.AddProgressToMissions(MissionType.PickupWithMagnet, coins);
-		}
-		
-		if(GameData.CoinMultiplierTimeRemaining > 0)
-		{
-			Mission.AddProgressToMissions(MissionType.PickupWithCoinMultiplier, coins);
 		}
 		
 		if(GameData.CoinMultiplierTimeRemaining > 0)
@@ -363,6 +358,7 @@ using System.Collections.Generic;
 		CoinsSpawned = 0;
 		CoinsMissed = 0;
 		ResurrectionsThisRun = 0;
+		BoughtResurrectionsThisRun = 0;
         PowerupsCollected = 0;
 		HasPostedToFacebook = false;
 		HasPostedToTwitter = false;

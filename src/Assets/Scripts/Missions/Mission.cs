@@ -40,6 +40,9 @@ public class Mission
 
 	private int m_ID;
 
+	// the completed mission this one has just taken the slot of, until a tab shows it
+	private Mission m_Replaced;
+
 	public Mission(int id, MissionType type, float goal, string description)
 	{
 		m_ID = id;
@@ -75,6 +78,14 @@ public class Mission
 	public bool IsComplete()
 	{
 		return Progress >= Goal;
+	}
+
+	// the completed mission this one replaced, once: the tab that shows this one shows that one complete first
+	public Mission TakeReplaced()
+	{
+		Mission replaced = m_Replaced;
+		m_Replaced = null;
+		return replaced;
 	}
 
 	public static int CurrentMissionA
@@ -211,6 +222,7 @@ public class Mission
 		{
 			return current;
 		}
+		OneStarMissions[next].m_Replaced = mission;
 		return next;
 	}
 }

@@ -114,6 +114,7 @@ public class MenuDeath : IMenu {
 
     public tk2dUIItem CoinButton;
     public tk2dUIItem GemButton;
+    public tk2dUIItem MoreCoinsButton;
 	
     private int Main_Panel_Y_Offset = 30;
     private int Button_Panel_Y_Offset = -30;
@@ -183,6 +184,7 @@ public class MenuDeath : IMenu {
 		FreeStuffButton.OnClick += FreeStuffButton_OnClick;
 		CoinButton.OnClick += CoinsOnClick;
 		GemButton.OnClick += GemsOnClick;
+		MoreCoinsButton.OnClick += delegate() { MoreCoinsButtonOnClick(MoreCoinsButton, EventArgs.Empty); };
 		
 		DoubleCoinsButton.OnClick += DoubleCoinsOnClick;
         GemVideoButton.OnClick += GemOnClick;

@@ -24,9 +24,18 @@ public class MissionTabObject : MonoBehaviour
 
 	public void UpdateWithMission(Mission mission, bool showProgress)
 	{
+		// a mission that has just replaced a completed one: show that one complete first
+		Mission replaced = mission.TakeReplaced();
+		if (replaced != null && !m_IsAnimating && gameObject.activeInHierarchy)
+		{
+			Description.text = replaced.Description;
+			StartCoroutine(AnimateCompleteRoutine(mission));
+			return;
+		}
+
 		Description.text = mission.Description;
 
-		if (mission.Progress >= mission.Goal)
+		if (mission.IsComplete())
 		{
 			Progress.text = "COMPLETE";
 		}
@@ -42,6 +51,12 @@ public class MissionTabObject : MonoBehaviour
 
 	public void AnimateComplete(Mission next)
 	{
+		next.TakeReplaced();
+		if (!gameObject.activeInHierarchy)
+		{
+			UpdateWithMission(next, true);
+			return;
+		}
 		StartCoroutine(AnimateCompleteRoutine(next));
 	}
 

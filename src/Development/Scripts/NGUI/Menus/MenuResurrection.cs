@@ -81,6 +81,10 @@ public class MenuResurrection : IMenu
     IEnumerator WaitOnGemsPurchased()
     {
         GameData.GemsToSpend = PlayerData.Gems;
+        if (resurrectionCost > GameData.GemsToSpend && PlayerPrefs.GetInt("AwardedSaveMe", 0) == 0)
+        {
+            NMenuManager.Manager.DisplayNotEnoughGemsMenu();
+        }
         while (resurrectionCost > GameData.GemsToSpend)
         {
             if (!m_Showing)

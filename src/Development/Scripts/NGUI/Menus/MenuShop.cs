@@ -44,6 +44,7 @@ public class MenuShop : IMenu
 		Back.OnClick += BackButtonOnClick;
         RestorePurchaseButton.OnClick += RestorePurchaseOnClick;
 		Powerups.OnClick += PowerupsOnClick;
+		InApps.OnClick += delegate() { PowerupScroll.SetActive(false); InAppScroll.SetActive(true); };
         FreeCoinGems.OnClick += FreeCoinGemsOnClick;
 		Coins.OnClick += CoinsOnClick;
         Gems.OnClick += GemsOnClick;

@@ -34,8 +34,10 @@ public class NMenuManager : MonoBehaviour
 	public IMenu DaredevilPopup;
 	public IMenu MonthlyPopup;
 	public IMenu TrophyScreen;
+	public IMenu MysteryCardMenu;
 
 	private List<IMenu> m_Stack = new List<IMenu>();
+	private CardRewardsManager m_CardRewardsManager;
 
 	private void Awake()
 	{
@@ -47,6 +49,8 @@ public class NMenuManager : MonoBehaviour
 
 	private void Start()
 	{
+		m_CardRewardsManager = new CardRewardsManager();
+
 		PushMenu(MenuMain);
 
 		StartCoroutine(HideMenusNotShowing());
@@ -211,6 +215,7 @@ public class NMenuManager : MonoBehaviour
 	public void PlayGame()
 	{
 		StartRun();
+		csGranRun.Instance.StartRun();
 
 		// the menu on top plays its hide animation after this call: hide it once that is over
 		IMenu top = TopMenu();
@@ -230,6 +235,8 @@ public class NMenuManager : MonoBehaviour
 	private IEnumerator HideAfterAnimation(IMenu menu)
 	{
 		yield return new WaitForSeconds(IMenu.TWEEN_POSITION_TIME);
+		// one frame more: the menu's own hide animation, started with this, ends first (hiding stops its coroutines)
+		yield return null;
 
 		if (menu.IsPanelShowing() && TopMenu() != menu)
 		{
@@ -240,12 +247,14 @@ public class NMenuManager : MonoBehaviour
 	public void RestartGame()
 	{
 		StartRun();
+		csGranRun.Instance.StartRun();
 	}
 
 	public void EndGame()
 	{
 		GameData.GameState = GameState.Menu;
 		GameData.IsPaused = false;
+		csGranRun.Instance.EndRun();
 	}
 
 	public void ResumeGame()
@@ -319,7 +328,83 @@ public class NMenuManager : MonoBehaviour
 
 	public void DisplayMenuMysteryCard()
 	{
-		// the card draw comes with the mystery card work (issue 6)
+		PushMenu(MysteryCardMenu);
+		GameAudioController.PlayMysteryCardPickup();
+
+		CardRewards card = m_CardRewardsManager.GetRandomCardReward();
+		Debug.Log("Mystery card: " + card.Reward);
+		switch (card.Reward)
+		{
+		case CardRewards.RewardType.coins250k: AddCardCoins(250000); break;
+		case CardRewards.RewardType.coins10k: AddCardCoins(10000); break;
+		case CardRewards.RewardType.coins5k: AddCardCoins(5000); break;
+		case CardRewards.RewardType.coins2k: AddCardCoins(2000); break;
+		case CardRewards.RewardType.coins1k: AddCardCoins(1000); break;
+		case CardRewards.RewardType.coins500: AddCardCoins(500); break;
+		case CardRewards.RewardType.coins400: AddCardCoins(400); break;
+		case CardRewards.RewardType.coins300: AddCardCoins(300); break;
+		case CardRewards.RewardType.coins200: AddCardCoins(200); break;
+		case CardRewards.RewardType.gems5: AddCardGems(5); break;
+		case CardRewards.RewardType.gems2: AddCardGems(2); break;
+		case CardRewards.RewardType.gems1: AddCardGems(1); break;
+		case CardRewards.RewardType.headStart5: AddCardHeadStarts(5); break;
+		case CardRewards.RewardType.headStart3: AddCardHeadStarts(3); break;
+		case CardRewards.RewardType.headStart1: AddCardHeadStarts(1); break;
+		case CardRewards.RewardType.bonusBlast5: AddCardBonusBlasts(5); break;
+		case CardRewards.RewardType.bonusBlast3: AddCardBonusBlasts(3); break;
+		case CardRewards.RewardType.bonusBlast1: AddCardBonusBlasts(1); break;
+		case CardRewards.RewardType.helmets10: AddCardHelmets(10); break;
+		case CardRewards.RewardType.helmets5: AddCardHelmets(5); break;
+		case CardRewards.RewardType.helmets3: AddCardHelmets(3); break;
+		case CardRewards.RewardType.helmets2: AddCardHelmets(2); break;
+		case CardRewards.RewardType.helmets1: AddCardHelmets(1); break;
+		case CardRewards.RewardType.characterToken: AddCardToken(); break;
+		}
+		PlayerData.SaveAll();
+	}
+
+	private void AddCardCoins(int coins)
+	{
+		GameData.CoinsToSpend += coins;
+		PlayerData.Coins = GameData.CoinsToSpend;
+	}
+
+	private void AddCardGems(int gems)
+	{
+		GameData.GemsToSpend += gems;
+		PlayerData.Gems = GameData.GemsToSpend;
+	}
+
+	private void AddCardHeadStarts(int amount)
+	{
+		GameData.SuperBoostQuantity += amount;
+		PlayerData.SuperBoost = GameData.SuperBoostQuantity;
+	}
+
+	private void AddCardBonusBlasts(int amount)
+	{
+		GameData.DeathRocketQuantity += amount;
+		PlayerData.DeathRocket = GameData.DeathRocketQuantity;
+	}
+
+	private void AddCardHelmets(int amount)
+	{
+		GameData.HelmetQuantity += amount;
+		PlayerData.Helmet = GameData.HelmetQuantity;
+	}
+
+	private void AddCardToken()
+	{
+		Tokens token = m_CardRewardsManager.GetRandomTokenReward().token;
+		token.CurrentTokens++;
+		Debug.Log("Mystery card token: " + token.Token + " " + token.CurrentTokens + "/" + token.MaxTokens);
+
+		// a full set unlocks its character or bike (Tokens.MaxedOut)
+		if (!token.CanReceive)
+		{
+			MenuCardCharacterUnlock.SetCharacter(token.Token);
+			PushMenu(MenuCardCharacterUnlock);
+		}
 	}
 
 	public void CheckShop()
@@ -363,6 +448,11 @@ public class NMenuManager : MonoBehaviour
 	public void DisplayFacebookPopup()
 	{
 		PushMenu(MenuFacebookPopup);
+	}
+
+	public void DisplayPlusOnePopup()
+	{
+		PushMenu(MenuPlusOnePopup);
 	}
 
 	public void DisplayNotEnoughGemsMenu()

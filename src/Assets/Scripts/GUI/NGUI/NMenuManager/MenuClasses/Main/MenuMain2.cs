@@ -343,6 +343,10 @@ public class MenuMain2: IMenu
 
 		timesShown++;
 		if(timesShown > 1 && PlayerData.NumTimesPlayed > 1 && !GameData.JustShownAd) {
+			if(PlayerData.GooglePlusPopup == 0) {
+				PlayerData.GooglePlusPopup = 1;
+				NMenuManager.Manager.DisplayPlusOnePopup();
+			}
 		}
 
 
