@@ -8,7 +8,6 @@ namespace Tests
 {
 	public class MenuTests : TestScene
 	{
-		SceneBuilder m_Scene;
 
 		NMenuManager Manager
 		{
@@ -18,20 +17,6 @@ namespace Tests
 			}
 		}
 
-		void Do(params string[] commands)
-		{
-			foreach (string command in commands)
-			{
-				if (command.StartsWith("wait "))
-				{
-					Scene.Run(float.Parse(command.Substring(5), System.Globalization.CultureInfo.InvariantCulture));
-				}
-				else
-				{
-					Assert.Equal(string.Empty, Program.Command(m_Scene, command));
-				}
-			}
-		}
 
 		// Starts the host on the saved data as it is (a restart), and lets the loading bar finish.
 		void StartHost()

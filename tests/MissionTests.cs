@@ -9,7 +9,6 @@ namespace Tests
 {
 	public class MissionTests : TestScene
 	{
-		SceneBuilder m_Scene;
 		MenuDeath m_Death;
 
 		// A player who has played before, at the main menu.
@@ -31,20 +30,6 @@ namespace Tests
 			Scene.Run(6);
 		}
 
-		void Do(params string[] commands)
-		{
-			foreach (string command in commands)
-			{
-				if (command.StartsWith("wait "))
-				{
-					Scene.Run(float.Parse(command.Substring(5), System.Globalization.CultureInfo.InvariantCulture));
-				}
-				else
-				{
-					Assert.Equal(string.Empty, Program.Command(m_Scene, command));
-				}
-			}
-		}
 
 		// A run from the main menu (or the death menu's Play again) that ends with these values, as the run's end does.
 		void Run(int distance, float score, int coins)

@@ -7,7 +7,6 @@ namespace Tests
 {
 	public class RunTests : TestScene
 	{
-		SceneBuilder m_Scene;
 
 		public RunTests()
 		{
@@ -17,20 +16,6 @@ namespace Tests
 			Animation.StartedLog.Clear();
 		}
 
-		void Do(params string[] commands)
-		{
-			foreach (string command in commands)
-			{
-				if (command.StartsWith("wait "))
-				{
-					Scene.Run(float.Parse(command.Substring(5), System.Globalization.CultureInfo.InvariantCulture));
-				}
-				else
-				{
-					Assert.Equal(string.Empty, Program.Command(m_Scene, command));
-				}
-			}
-		}
 
 		// A player who has played before, at the main menu (as after a restart of the host).
 		void StartHost(bool playedBefore)

@@ -1,6 +1,7 @@
 // Test helper: a fresh saved-data file and an empty scene for each test.
 using System;
 using System.IO;
+using Host;
 using UnityEngine;
 using Xunit;
 
@@ -11,6 +12,7 @@ namespace Tests
 	public abstract class TestScene : IDisposable
 	{
 		protected readonly string PrefsFile;
+		protected SceneBuilder m_Scene;
 
 		protected TestScene()
 		{
@@ -19,6 +21,15 @@ namespace Tests
 			Scene.Clear();
 			PlayerPrefs.Reload();
 			AVMsgBox.Clear();
+		}
+
+		// Plays the host's commands on the scene; each must be taken without complaint.
+		protected void Do(params string[] commands)
+		{
+			foreach (string command in commands)
+			{
+				Assert.Equal(string.Empty, Program.Command(m_Scene, command));
+			}
 		}
 
 		public void Dispose()
