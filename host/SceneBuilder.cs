@@ -51,6 +51,7 @@ namespace Host
 				typeof(AVTileLoader), typeof(AVSegmentLoader), typeof(BMXCharaceBikeManager));
 			GameObject camera = Root("Main Camera", typeof(Camera), typeof(AudioSource), typeof(csSmoothFollow));
 			camera.tag = "MainCamera";
+			camera.GetComponent<AudioSource>().loop = true;
 			Player = Root("Player", typeof(GamePlayer), typeof(TriggerCollisions), typeof(BoxCollider));
 			Root("UI Root", typeof(UIRoot), typeof(NGUIResolutionManager));
 			Obstacle = Root("Obstacle", typeof(ObstacleOverride), typeof(BoxCollider), typeof(SmashObstacle));

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine's AudioSource (the engine is not available here): clips are blank;
-// each clip started is noted in StartedLog for the host to print.
+// Stand-in for UnityEngine's AudioSource (the engine is not available here): clips are blank, so a clip
+// that does not loop plays for the rest of that frame and the next; each clip started is noted in StartedLog.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,6 +9,8 @@ namespace UnityEngine
 		public static List<string> StartedLog = new List<string>();
 
 		private float m_Volume = 1f;
+		private bool m_Playing;
+		private int m_PlayedFrame;
 
 		public AudioSource()
 		{
@@ -19,7 +21,11 @@ namespace UnityEngine
 		public bool loop { get; set; }
 		public bool mute { get; set; }
 		public float pitch { get; set; }
-		public bool isPlaying { get; private set; }
+
+		public bool isPlaying
+		{
+			get { return m_Playing && (loop || Time.s_FrameCount <= m_PlayedFrame + 1); }
+		}
 
 		public float volume
 		{
@@ -33,7 +39,8 @@ namespace UnityEngine
 			{
 				return;
 			}
-			isPlaying = true;
+			m_Playing = true;
+			m_PlayedFrame = Time.s_FrameCount;
 			StartedLog.Add(clip.name);
 		}
 
@@ -47,12 +54,12 @@ namespace UnityEngine
 
 		public void Stop()
 		{
-			isPlaying = false;
+			m_Playing = false;
 		}
 
 		public void Pause()
 		{
-			isPlaying = false;
+			m_Playing = false;
 		}
 	}
 }

@@ -44,7 +44,7 @@ public class MenuShop : IMenu
 		Back.OnClick += BackButtonOnClick;
         RestorePurchaseButton.OnClick += RestorePurchaseOnClick;
 		Powerups.OnClick += PowerupsOnClick;
-		InApps.OnClick += delegate() { PowerupScroll.SetActive(false); InAppScroll.SetActive(true); };
+		InApps.OnClick += InAppsOnClick;
         FreeCoinGems.OnClick += FreeCoinGemsOnClick;
 		Coins.OnClick += CoinsOnClick;
         Gems.OnClick += GemsOnClick;
@@ -337,6 +337,12 @@ public class MenuShop : IMenu
 	{
 		PowerupScroll.SetActive(true);
 		InAppScroll.SetActive(false);
+	}
+
+	void InAppsOnClick()
+	{
+		PowerupScroll.SetActive(false);
+		InAppScroll.SetActive(true);
 	}
 
     [Serializable]
