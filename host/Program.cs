@@ -140,16 +140,6 @@ namespace Host
 			return current;
 		}
 
-		static List<T> InChildren<T>(Transform parent, List<T> found) where T : Component
-		{
-			found.AddRange(parent.gameObject.GetComponents<T>());
-			foreach (Transform child in parent)
-			{
-				InChildren<T>(child, found);
-			}
-			return found;
-		}
-
 		// What a person would see: the menus showing and their texts, coins and gems, the dialog, the sounds and animations that started.
 		public static void Print()
 		{
@@ -161,16 +151,16 @@ namespace Host
 					continue;
 				}
 				List<string> texts = new List<string>();
-				foreach (tk2dTextMesh text in InChildren<tk2dTextMesh>(root.transform, new List<tk2dTextMesh>()))
+				foreach (tk2dTextMesh text in root.GetComponentsInChildren<tk2dTextMesh>())
 				{
-					if (text.gameObject.activeInHierarchy && !string.IsNullOrEmpty(text.text))
+					if (!string.IsNullOrEmpty(text.text))
 					{
 						texts.Add(text.name + "=\"" + text.text + "\"");
 					}
 				}
-				foreach (UILabel label in InChildren<UILabel>(root.transform, new List<UILabel>()))
+				foreach (UILabel label in root.GetComponentsInChildren<UILabel>())
 				{
-					if (label.gameObject.activeInHierarchy && !string.IsNullOrEmpty(label.text))
+					if (!string.IsNullOrEmpty(label.text))
 					{
 						texts.Add(label.name + "=\"" + label.text + "\"");
 					}

@@ -44,14 +44,6 @@ namespace UnityEngine
 			StartedLog.Add(clip.name);
 		}
 
-		public void PlayOneShot(AudioClip clip)
-		{
-			if (clip != null)
-			{
-				StartedLog.Add(clip.name);
-			}
-		}
-
 		public void Stop()
 		{
 			m_Playing = false;

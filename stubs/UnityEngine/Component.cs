@@ -43,11 +43,6 @@ namespace UnityEngine
 			return ReferenceEquals(m_GameObject, null) ? null : m_GameObject.GetComponent(type);
 		}
 
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			return ReferenceEquals(m_GameObject, null) ? null : m_GameObject.GetComponentInChildren<T>();
-		}
-
 		// A copy of this component for an Instantiate'd object.
 		internal virtual Component CloneFor(GameObject owner)
 		{

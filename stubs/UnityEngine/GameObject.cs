@@ -171,28 +171,6 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			if (!activeInHierarchy)
-			{
-				return null;
-			}
-			T own = GetComponent<T>();
-			if (!ReferenceEquals(own, null))
-			{
-				return own;
-			}
-			foreach (Transform child in m_Transform.m_Children)
-			{
-				T found = child.m_GameObject.GetComponentInChildren<T>();
-				if (!ReferenceEquals(found, null))
-				{
-					return found;
-				}
-			}
-			return null;
-		}
-
 		public T[] GetComponentsInChildren<T>() where T : Component
 		{
 			List<T> found = new List<T>();

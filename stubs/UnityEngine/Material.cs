@@ -11,11 +11,5 @@ namespace UnityEngine
 		{
 			m_Floats[propertyName] = value;
 		}
-
-		public float GetFloat(string propertyName)
-		{
-			float value;
-			return m_Floats.TryGetValue(propertyName, out value) ? value : 0f;
-		}
 	}
 }

@@ -97,7 +97,7 @@ namespace UnityEngine
 				clip.name = name;
 				return clip;
 			}
-			Texture2D texture = new Texture2D(0, 0);
+			Texture2D texture = new Texture2D();
 			texture.name = path;
 			return texture;
 		}

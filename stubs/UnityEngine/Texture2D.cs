@@ -3,8 +3,5 @@ namespace UnityEngine
 {
 	public class Texture2D : Object
 	{
-		public Texture2D(int width, int height)
-		{
-		}
 	}
 }

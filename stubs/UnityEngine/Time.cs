@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine's Time (the engine is not available here).
-using System.Diagnostics;
-
 namespace UnityEngine
 {
 	public class Time
@@ -8,7 +6,6 @@ namespace UnityEngine
 		internal static double s_Time;
 		internal static float s_DeltaTime;
 		internal static int s_FrameCount;
-		private static Stopwatch s_Clock = Stopwatch.StartNew();
 
 		public static float time
 		{
@@ -18,11 +15,6 @@ namespace UnityEngine
 		public static float deltaTime
 		{
 			get { return s_DeltaTime; }
-		}
-
-		public static float realtimeSinceStartup
-		{
-			get { return (float)s_Clock.Elapsed.TotalSeconds; }
 		}
 	}
 }

@@ -81,39 +81,6 @@ namespace UnityEngine
 			set { rotation = Quaternion.Euler(value); }
 		}
 
-		public int childCount
-		{
-			get { return m_Children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return m_Children[index];
-		}
-
-		public Transform Find(string name)
-		{
-			Transform current = this;
-			foreach (string part in name.Split('/'))
-			{
-				Transform next = null;
-				foreach (Transform child in current.m_Children)
-				{
-					if (child.name == part)
-					{
-						next = child;
-						break;
-					}
-				}
-				if (ReferenceEquals(next, null))
-				{
-					return null;
-				}
-				current = next;
-			}
-			return current;
-		}
-
 		public void LookAt(Transform target)
 		{
 			Vector3 forward = target.position - position;
