@@ -30,6 +30,7 @@ namespace Tests
 		public void ConsumablesCostCoinsAndSurviveARestart()
 		{
 			SceneBuilder scene = OpenShop(5500);
+			Mission.CurrentMissionA = 3;
 			Tap(scene, "MenuShop.ConsumableItems[0].BuyButton");
 			Tap(scene, "MenuShop.ConsumableItems[1].BuyButton");
 			Tap(scene, "MenuShop.ConsumableItems[2].BuyButton");
@@ -38,6 +39,8 @@ namespace Tests
 			Assert.Equal(1, GameData.SuperBoostQuantity);
 			Assert.Equal(1, GameData.DeathRocketQuantity);
 			Assert.Equal("7", scene.Find<MenuShop>().ConsumableItems[0].itemAmount.text);
+			Assert.Equal(MissionType.PurchaseAnItem, Mission.OneStarMissions[3].Type);
+			Assert.True(Mission.OneStarMissions[3].IsComplete());
 
 			// too few coins: the free coins and gems screen opens, nothing is taken
 			Tap(scene, "MenuShop.ConsumableItems[1].BuyButton");
