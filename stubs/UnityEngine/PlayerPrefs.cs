@@ -73,8 +73,7 @@ namespace UnityEngine
 
 		public static int GetInt(string key, int defaultValue)
 		{
-			object value;
-			return Values.TryGetValue(key, out value) && (value is int) ? (int)value : defaultValue;
+			return Get<int>(key, defaultValue);
 		}
 
 		public static void SetInt(string key, int value)
@@ -82,15 +81,9 @@ namespace UnityEngine
 			Set(key, value);
 		}
 
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0f);
-		}
-
 		public static float GetFloat(string key, float defaultValue)
 		{
-			object value;
-			return Values.TryGetValue(key, out value) && (value is float) ? (float)value : defaultValue;
+			return Get<float>(key, defaultValue);
 		}
 
 		public static void SetFloat(string key, float value)
@@ -100,13 +93,14 @@ namespace UnityEngine
 
 		public static string GetString(string key)
 		{
-			return GetString(key, "");
+			return Get<string>(key, "");
 		}
 
-		public static string GetString(string key, string defaultValue)
+		// The value kept under the key, when it was set with that type; else the default.
+		private static T Get<T>(string key, T defaultValue)
 		{
 			object value;
-			return Values.TryGetValue(key, out value) && (value is string) ? (string)value : defaultValue;
+			return Values.TryGetValue(key, out value) && (value is T) ? (T)value : defaultValue;
 		}
 
 		public static void SetString(string key, string value)
