@@ -8,15 +8,6 @@ namespace Tests
 	public class RunTests : TestScene
 	{
 
-		public RunTests()
-		{
-			GameData.GameState = GameState.Menu;
-			AnimationSpeedController.AnimationPauseList.Clear();
-			AudioSource.StartedLog.Clear();
-			Animation.StartedLog.Clear();
-		}
-
-
 		// A player who has played before, at the main menu (as after a restart of the host).
 		void StartHost(bool playedBefore)
 		{

@@ -21,6 +21,14 @@ namespace Tests
 			Scene.Clear();
 			PlayerPrefs.Reload();
 			AVMsgBox.Clear();
+			// the game's statics as a new process has them (tests share one process, in any order)
+			GameData.GameState = GameState.Menu;
+			GameData.ResetData();
+			GameData.JustRun = GameData.JustShownAd = GameData.WatchingVid = false;
+			GameData.NumberOfRuns = 0;
+			MenuMain.ShownMenuBefore = false;
+			MenuDeath.VideoResetTime = DateTime.Now;
+			AnimationSpeedController.AnimationPauseList.Clear();
 		}
 
 		// Plays the host's commands on the scene; each must be taken without complaint.
