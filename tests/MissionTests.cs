@@ -1,5 +1,4 @@
 // Tests of the death menu and the missions (issue 5): MenuDeath, Mission, MissionTabObject, CanSpendAmountAndPurchase.
-using System;
 using System.Collections.Generic;
 using Host;
 using UnityEngine;
@@ -18,9 +17,6 @@ namespace Tests
 			PlayerData.CharacterSelected = 3;
 			Scene.Clear();
 			PlayerPrefs.Reload();
-			GameData.GameState = GameState.Menu;
-			GameData.NumberOfRuns = 0;
-			MenuDeath.VideoResetTime = DateTime.Now;
 			foreach (Mission mission in Mission.OneStarMissions)
 			{
 				mission.TakeReplaced();
