@@ -81,6 +81,11 @@ namespace Host
 			death.houseAd.Close.transform.parent = death.houseAd.CloseHolder.transform;
 			death.houseAd.AdClick.transform.parent = death.houseAd.AdHolder.transform;
 			death.houseAd.CloseAd();
+			// the resurrection screen's buttons sit in their holders, which its Show shows or hides
+			MenuResurrection resurrection = Find<MenuResurrection>();
+			resurrection.ButtonSaveMe.transform.parent = resurrection.GemButton.transform;
+			resurrection.ButtonTutorial.transform.parent = resurrection.TutorialButton.transform;
+			resurrection.ButtonVideo.transform.parent = resurrection.VideoButton.transform;
 			// the card unlock screen's starburst is animated
 			Find<MenuCardCharacterUnlock>().Starburst.AddComponent<Animation>();
 			for (int i = 0; i < m_Roots.Count; i++)

@@ -167,16 +167,28 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PopupsOpenOverTheMenuAndTheBackKeyClosesTheTopOne()
+		public void ScreensOverTheMainMenuShowItAgainAndPopupsOpenOverIt()
 		{
 			StartAtMainMenu();
-			int shown = TimesShown(Manager.MenuMain2);
-			Manager.DisplayMonthlyPopup();
+			Do("wait 1");
+			MenuMain2 menu = Manager.MenuMain2;
+			GameObject[] buttons = { menu.ShopObject, menu.TapToPlayObject, menu.SettingsObject, menu.WhatsNewButton.gameObject, menu.MysteryCards.gameObject };
+			Vector3[] places = new Vector3[buttons.Length];
+			for (int i = 0; i < buttons.Length; i++)
+			{
+				places[i] = buttons[i].transform.localPosition;
+			}
+			int shown = TimesShown(menu);
+			Do("tap MenuMain2.WhatsNewButton", "wait 1");
 			AssertTop(Manager.MonthlyPopup);
-			Assert.True(Manager.MenuMain2.gameObject.activeSelf);
+			Assert.False(menu.gameObject.activeSelf);
 			Do("back", "wait 1");
-			AssertTop(Manager.MenuMain2);
-			Assert.Equal(shown, TimesShown(Manager.MenuMain2));
+			AssertTop(menu);
+			Assert.Equal(shown + 1, TimesShown(menu));
+			for (int i = 0; i < buttons.Length; i++)
+			{
+				Assert.Equal(places[i], buttons[i].transform.localPosition);
+			}
 			Assert.False(AVMsgBox.IsShowingDialog());
 
 			// the plus-one popup over the main menu, once, after the second run

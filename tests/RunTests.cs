@@ -127,6 +127,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BackKeyOnTheFreeGemsPanelGivesTheGemsAndTheReviveGoesThrough()
+		{
+			PlayerData.Revived = true;
+			PlayerData.Gems = 0;
+			StartHost(true);
+			Do("tap MenuMain2.TapToPlay", "wait 1", "crash", "wait 1", "tap MenuResurrection.ButtonSaveMe", "wait 1");
+			Assert.True(Showing(NMenuManager.Manager.m_MenuNotEnoughGems));
+			Do("back", "wait 0.5");
+			Assert.False(Showing(NMenuManager.Manager.m_MenuNotEnoughGems));
+			Assert.Equal(4, PlayerData.Gems);
+			Assert.Equal(GameState.Playing, GameData.GameState);
+		}
+
+		[Fact]
 		public void Job4_EndOfRunBanksCoinsAndShowsHighScoreOnANewBest()
 		{
 			PlayerData.Revived = true; // the free revive has no countdown

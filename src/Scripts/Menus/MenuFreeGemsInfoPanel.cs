@@ -74,4 +74,9 @@ public class MenuFreeGemsInfoPanel : IMenu
 	{
 		ButtonGetFreeGemsOnClick(null, null);
 	}
+	
+	public override void OnBackButtonPressed ()
+	{
+		BackButtonOnClick(null, null);
+	}
 }

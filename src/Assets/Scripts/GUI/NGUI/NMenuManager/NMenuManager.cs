@@ -105,8 +105,7 @@ public class NMenuManager : MonoBehaviour
 
 	public bool IsPopup(IMenu menu)
 	{
-		return menu == m_MenuNotEnoughGems || menu == MenuFacebookPopup || menu == MenuFacebookPopupMainMenu
-			|| menu == MenuPlusOnePopup || menu == MysteryCardPopup || menu == DaredevilPopup || menu == MonthlyPopup;
+		return menu == m_MenuNotEnoughGems || menu == MenuFacebookPopup || menu == MenuPlusOnePopup;
 	}
 
 	private void PushMenu(IMenu menu)
