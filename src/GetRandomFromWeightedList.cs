@@ -14,7 +14,7 @@ public class GetRandomFromWeightedList
 		
 		float chance = Random.Range(0f, totalWeight);
 		
-		WeightedInterface randomChanceWeighting = list[0];
+		WeightedInterface randomChanceWeighting = list[list.Length - 1];
 		
 		foreach (WeightedInterface chanceWeighting in list)
 		{			

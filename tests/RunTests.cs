@@ -208,6 +208,15 @@ namespace Tests
 
 			anim.StartDeathRocket();
 			Assert.True(rocket.activeSelf && rocket.animation.IsPlaying(PlayerAnimation.START_DEATH_ROCKET));
+
+			// the sparks stop when the grind gives way to riding, and slowed jumps and slides come back to speed
+			anim.CheckRightAnimationPlaying(true, PlayerState.Grinding);
+			anim.CheckRightAnimationPlaying(true, PlayerState.Running);
+			Assert.False(sparks.isPlaying);
+			anim.UpdateAnimationSpeeds(0.5f);
+			anim.UpdateAnimationSpeeds(1f);
+			Assert.Equal(1f, character.animation[PlayerAnimation.JUMP1].speed);
+			Assert.Equal(0.7f, character.animation[PlayerAnimation.SLIDE].speed);
 		}
 
 		static GameObject Part(string name)
@@ -226,6 +235,8 @@ namespace Tests
 			Assert.True(Looping(audio.RideNormal));
 			GameAudioController.PlayRiding(true, PlayerState.OnHill);
 			Assert.True(Looping(audio.RidePower) && !Looping(audio.RideNormal));
+			GameAudioController.PlayRiding(true, PlayerState.MegaRamp);
+			Assert.True(Looping(audio.WoodRamp) && !Looping(audio.RidePower));
 			GameAudioController.PlayRiding(true, PlayerState.Grinding);
 			Assert.True(Looping(audio.Grinds[0]) && !Looping(audio.RidePower));
 			GameAudioController.PlayRiding(false, PlayerState.Flying);

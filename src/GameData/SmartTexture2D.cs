@@ -40,6 +40,7 @@ public class SmartTexture2D
 		if (texture == null)
 		{
 			texture = (Texture2D)Resources.Load(m_TexturePath, typeof(Texture2D));
+			SizeMultiplier = 1f;
 		}
 		else
 		{

@@ -58,6 +58,7 @@ public class csSmoothFollow : MonoBehaviour
 	{
 		lerpPos = pos;
 		startLerpPos = m_Transform.position;
+		m_Transform.position = pos;
 		m_Distance = TargetDistance;
 	}
 

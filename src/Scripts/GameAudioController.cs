@@ -529,6 +529,7 @@ public class GameAudioController : MonoBehaviour
 				
 					AudioManager.Manager.StopSound(GameAudioController.Instance.RideFreewheel);
 					AudioManager.Manager.StopSound(GameAudioController.Instance.RideNormal);
+					AudioManager.Manager.StopSound(GameAudioController.Instance.RidePower);
 					AudioManager.Manager.StopSound(GameAudioController.Instance.Flying);
 					AudioManager.Manager.StopSound(GameAudioController.Instance.CurrentGrind);
 				}

@@ -63,6 +63,8 @@ public class PlayerAnimation
 
 	private bool startedGrind = false;
 
+	private float lastUpdateTimeMultiplier = 1.0f;
+
 	private PlayerState currentPlayerState = PlayerState.Running;
     #endregion
     public AnimationState m_playerAnimationState;
@@ -95,6 +97,11 @@ public class PlayerAnimation
     public void CheckRightAnimationPlaying(bool IsOnGround, PlayerState currentState)
     {
 		currentPlayerState = currentState;
+
+		if (currentPlayerState != PlayerState.Grinding && GrindSparks.isPlaying)
+		{
+			GrindSparks.Stop();
+		}
 
 		if (currentPlayerState == PlayerState.Running || currentPlayerState == PlayerState.OnHill || currentPlayerState == PlayerState.MegaRamp || currentPlayerState == PlayerState.Halfpipe || currentPlayerState == PlayerState.BoostHelicopter || currentPlayerState == PlayerState.BoostHelicopterStart)
 		{
@@ -437,7 +444,7 @@ public class PlayerAnimation
 		/// Remember the slide lacks locomotion and that separate locomotion allowing a "running man" 
 		/// to appear that way on a treadmill.
 		
-        if (PlayerUpdateTimeMultiplier != 1)
+        if (PlayerUpdateTimeMultiplier != 1 || lastUpdateTimeMultiplier != 1)
         {
 			m_PlayerObject.animation[JUMP1].speed = 1.0f * ((PlayerUpdateTimeMultiplier < 1.0f) ? PlayerUpdateTimeMultiplier : 1.0f);
 			m_PlayerObject.animation[JUMP2].speed = 1.0f * ((PlayerUpdateTimeMultiplier < 1.0f) ? PlayerUpdateTimeMultiplier : 1.0f);
@@ -445,6 +452,7 @@ public class PlayerAnimation
 			m_PlayerObject.animation[DOUBLE_JUMP].speed = 1.0f * ((PlayerUpdateTimeMultiplier < 1.0f) ? PlayerUpdateTimeMultiplier : 1.0f);
 			m_PlayerObject.animation[SLIDE].speed = 0.7f * ((PlayerUpdateTimeMultiplier < 1.0f) ? PlayerUpdateTimeMultiplier : 1.0f);
         }
+		lastUpdateTimeMultiplier = PlayerUpdateTimeMultiplier;
     }
 
     public void JumpDrop(float m_PlayerJumpVelocity, bool IsDead, float distance)

@@ -116,6 +116,7 @@ public class AVSegmentLoader : MonoBehaviour {
                         case SegmentSpawnLoc.TransitionFromCity: tutorialFromCityTransitionList.Add(newSegment); break;
                         case SegmentSpawnLoc.TransitionGeneric: tutorialFromCityTransitionList.Add(newSegment); tutorialFromParkTransitionList.Add(newSegment); break;
                         case SegmentSpawnLoc.GliderStart: tutorialMegaRampList.Add(newSegment); break;
+                        case SegmentSpawnLoc.Tutorial: tutorialTutorialList.Add(newSegment); break;
                     }
                 }
 

@@ -367,17 +367,17 @@ public class MenuDeath : IMenu {
 		
 		
 		if(GameData.CoinsCollectedOnRun>=800 && GameData.CoinsCollectedOnRun<=1200) {
-			if(AVAdColonyManager.Instance.VideoAvailable(4)) {
+			if(AVAdColonyManager.Instance.VideoAvailable(0)) {
 				DoubleCoinsButton.gameObject.SetActive(true);
 				GemVideoButton.gameObject.SetActive(false);
 			
-			} else if(AVAdColonyManager.Instance.VideoAvailable(0)) {
+			} else if(AVAdColonyManager.Instance.VideoAvailable(4)) {
 				DoubleCoinsButton.gameObject.SetActive(false);
 				GemVideoButton.gameObject.SetActive(true);
 			}
 		}else {
 			DoubleCoinsButton.gameObject.SetActive(false);
-			if(AVAdColonyManager.Instance.VideoAvailable(0)) {
+			if(AVAdColonyManager.Instance.VideoAvailable(4)) {
 				GemVideoButton.gameObject.SetActive(true);
 			}
 		}
@@ -392,7 +392,7 @@ public class MenuDeath : IMenu {
 		
 		GameData.NumberOfRuns++;
 
-		if(TimeSinceLastAd-Time.time >= 115f) {
+		if(Time.time-TimeSinceLastAd >= 115f) {
 			
 			GameData.NumberOfRuns = 2 + 2 * lastAdShown;
 			TimeSinceLastAd =Time.time;
