@@ -52,13 +52,23 @@ namespace Host
 				{
 					return "no dialog is open";
 				}
-				AVMsgBox.Answer((AVMsgBoxResponse)Enum.Parse(typeof(AVMsgBoxResponse), argument, true));
+				AVMsgBoxResponse response;
+				if (!Enum.TryParse(argument, true, out response))
+				{
+					return "answer yes, no or ok";
+				}
+				AVMsgBox.Answer(response);
 				break;
 			case "back":
 				Input.PressKey(KeyCode.Escape);
 				break;
 			case "wait":
-				Scene.Run(float.Parse(argument, CultureInfo.InvariantCulture));
+				float seconds;
+				if (!float.TryParse(argument, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out seconds))
+				{
+					return "wait takes a number of seconds";
+				}
+				Scene.Run(seconds);
 				return string.Empty;
 			case "coin":
 				scene.Player.SendMessage("OnTriggerEnter", scene.Coin.GetComponent<Collider>());
@@ -122,7 +132,11 @@ namespace Host
 				int bracket = name.IndexOf('[');
 				if (bracket >= 0)
 				{
-					index = int.Parse(name.Substring(bracket + 1, name.IndexOf(']') - bracket - 1));
+					int close = name.IndexOf(']');
+					if (close < bracket || !int.TryParse(name.Substring(bracket + 1, close - bracket - 1), out index))
+					{
+						return null;
+					}
 					name = name.Substring(0, bracket);
 				}
 				FieldInfo field = current.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);

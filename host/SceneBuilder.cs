@@ -197,7 +197,7 @@ namespace Host
 		static bool IsDestroyed(object value)
 		{
 			UnityEngine.Object unityObject = value as UnityEngine.Object;
-			return unityObject != null && unityObject == null;
+			return !ReferenceEquals(unityObject, null) && unityObject == null;
 		}
 
 		object Make(Type type, string name, GameObject holder)
