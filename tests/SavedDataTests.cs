@@ -70,7 +70,7 @@ namespace Tests
 			Assert.Equal(325000, BikeData.GetPriceForType(3));
 			Assert.Equal(-1, BikeData.GetPriceForType(99));
 			Assert.False(BikeData.GetIsSpecialCostume(10));
-			BikeData[] ordered = BikeData.GetOrderedCharacters();
+			BikeData[] ordered = BikeData.GetOrderedBikes();
 			Assert.Equal(8, ordered.Length);
 			Assert.Same(BikeData.BoyBike, ordered[0]);
 			Assert.Same(BikeData.RobotBike, ordered[7]);

@@ -75,20 +75,20 @@ using System.Collections.Generic;
 	
 	public static float CameraZRotation = 0;
 	
-	private static int localCoinsToSpend = 0;
+	private static int m_CoinsToSpend = 0;
 
     public static int CoinsToSpend
     {
-        get { return GameData.localCoinsToSpend; }
+        get { return GameData.m_CoinsToSpend; }
         set
         {
-            if (GameData.localCoinsToSpend > value)
+            if (GameData.m_CoinsToSpend > value)
             {
             }
-            else if (value > GameData.localCoinsToSpend && value > 9000)
+            else if (value > GameData.m_CoinsToSpend && value > 9000)
             {
             }
-            GameData.localCoinsToSpend = value;
+            GameData.m_CoinsToSpend = value;
         }
     }
 
@@ -155,7 +155,7 @@ using System.Collections.Generic;
 	public static int BestScoreWeekly = 0;
 	
 	private static int InnerScoreMultiplier = 1;
-	public static int PickupMultipier = 1;
+	public static int PickupMultiplier = 1;
 	public static int CoinMultiplier = 1;
 	public static int ScoreCoinMultiplier = 0;
 	
@@ -209,7 +209,7 @@ using System.Collections.Generic;
 	{
 		get
 		{
-            return (InnerScoreMultiplier + Mission.CurrentMultiplier) * PickupMultipier;
+            return (InnerScoreMultiplier + Mission.CurrentMultiplier) * PickupMultiplier;
 		}
 		set
 		{
@@ -217,7 +217,7 @@ using System.Collections.Generic;
 		}
 	}
 	
-	public static int ScoreMultipluerNoDouble
+	public static int ScoreMultiplierNoDouble
 	{
 		get
 		{
@@ -245,7 +245,7 @@ using System.Collections.Generic;
 		{
 			if(value < m_HelmetQuantity)
 			{
-				GoogleAnalytics.Instance.LogEvent("Boost", "Used", "Helmet", (long)1);
+				GoogleAnalytics.Instance.LogEvent("Boost", "Used", "Helmet", 1);
 				
 				PlayerData.HelmetUsed = true;
 				if(PlayerData.LocalNumDiffConsumablesUsed == 3)
@@ -269,7 +269,7 @@ using System.Collections.Generic;
 		{
 			if(value < m_SuperBoostQuantity)
 			{
-				GoogleAnalytics.Instance.LogEvent("Boost", "Used", "Helicopter", (long)1);
+				GoogleAnalytics.Instance.LogEvent("Boost", "Used", "Helicopter", 1);
 				
 				PlayerData.SuperBoostUsed = true;
 				if(PlayerData.LocalNumDiffConsumablesUsed == 3)
@@ -294,7 +294,7 @@ using System.Collections.Generic;
 			if(value < m_DeathRocketQuantity)
 			{
 				PlayerData.DeathRocketUsed = true;
-				GoogleAnalytics.Instance.LogEvent("Boost", "Used", "Death Rocket", (long)1);
+				GoogleAnalytics.Instance.LogEvent("Boost", "Used", "Death Rocket", 1);
 				if(PlayerData.LocalNumDiffConsumablesUsed == 3)
 				{
 					PlayerData.NumDiffConsumablesUsed = 4;
@@ -333,7 +333,7 @@ using System.Collections.Generic;
 		HelmetQuantity = PlayerData.Helmet;
 		SuperBoostQuantity = PlayerData.SuperBoost;
 		DeathRocketQuantity = PlayerData.DeathRocket;
-		CoinsToSpend = (int)PlayerData.Coins;
+		CoinsToSpend = PlayerData.Coins;
 		BestScore = (int)PlayerData.BestScore;
 	}
 	
@@ -365,7 +365,7 @@ using System.Collections.Generic;
 		HasSeenDeathScreenThisRun = false;
         HasDoubleCoinsUpgrade = PlayerData.CoinDoubler == 1;
 
-		PlayerRunSpeed = 0.4f;
+		PlayerRunSpeed = GameConstants.MinSpeed;
 		PlayerSpawnSpeed = 0.4f;
 		MysteryBoxChance = 0;
 		DistanceThisRun = 0;
@@ -381,7 +381,7 @@ using System.Collections.Generic;
 	public static stCell PlayerCurrentCell;
 	
 	public static float PlayerTimer = 0;
-	public static float PlayerRunSpeed = 0.4f;
+	public static float PlayerRunSpeed = GameConstants.MinSpeed;
 	public static float MysteryBoxChance = 0;
 	public static float PlayerSpawnSpeed = 0.4f;
 	public static float HelmetTimeRemaining = 30;

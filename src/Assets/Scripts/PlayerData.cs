@@ -24,7 +24,7 @@ public class PlayerData
 			try{
 				return PlayerPrefs.GetInt("MonthlyPopup" + AVRatingsManager.Manager.GetVersion(), 0);
 			}
-			catch(Exception e) {
+			catch(Exception) {
 				return 1;
 			}
             
@@ -34,7 +34,7 @@ public class PlayerData
 			try{
             	PlayerPrefs.SetInt("MonthlyPopup" + AVRatingsManager.Manager.GetVersion(), value);
 			}
-			catch(Exception e){}
+			catch(Exception){}
         }
     }
 	
@@ -43,49 +43,49 @@ public class PlayerData
 		PlayerPrefs.Save();
 	}
 	
-	public static bool GetBoolSecure(string val)
+	public static bool GetBoolSecure(string key)
 	{
-		return PlayerPrefs.GetInt(AVUtility.ScrambleStringFlip(val)) == 1;
+		return PlayerPrefs.GetInt(AVUtility.ScrambleStringFlip(key)) == 1;
 	}
 	
-	public static bool GetBoolSecure(string val, bool defaultVal)
+	public static bool GetBoolSecure(string key, bool defaultValue)
 	{
-		return PlayerPrefs.GetInt(AVUtility.ScrambleStringFlip(val), (defaultVal? 1 : 0)) == 1;
+		return PlayerPrefs.GetInt(AVUtility.ScrambleStringFlip(key), (defaultValue? 1 : 0)) == 1;
 	}
 	
-	public static void SetBoolSecure(string val, bool flag)
+	public static void SetBoolSecure(string key, bool value)
 	{
-		PlayerPrefs.SetInt(AVUtility.ScrambleStringFlip(val), (flag? 1 : 0));
+		PlayerPrefs.SetInt(AVUtility.ScrambleStringFlip(key), (value? 1 : 0));
 	}
 	
-	public static int GetIntSecure(string val)
+	public static int GetIntSecure(string key)
 	{
-		int i = PlayerPrefs.GetInt(AVUtility.ScrambleStringFlip(val));
+		int value = PlayerPrefs.GetInt(AVUtility.ScrambleStringFlip(key));
 		
-        if (AVUtility.ScrambleStringFlip(i.ToString()) == PlayerPrefs.GetString(val))
+        if (AVUtility.ScrambleStringFlip(value.ToString()) == PlayerPrefs.GetString(key))
 		{
-			return i;
+			return value;
 		}
 		
 		return 0;
 	}
 	
-	public static int GetIntSecure(string val, int defaultValue)
+	public static int GetIntSecure(string key, int defaultValue)
 	{
-		int i = PlayerPrefs.GetInt(AVUtility.ScrambleStringFlip(val));
+		int value = PlayerPrefs.GetInt(AVUtility.ScrambleStringFlip(key));
 		
-        if (AVUtility.ScrambleStringFlip(i.ToString()) == PlayerPrefs.GetString(val))
+        if (AVUtility.ScrambleStringFlip(value.ToString()) == PlayerPrefs.GetString(key))
 		{
-			return i;
+			return value;
 		}
 		
 		return defaultValue;
 	}
 	
-	public static void SetIntSecure(string val, int num)
+	public static void SetIntSecure(string key, int value)
 	{
-		PlayerPrefs.SetInt(AVUtility.ScrambleStringFlip(val), num);
-		PlayerPrefs.SetString(val, AVUtility.ScrambleStringFlip(num.ToString()));
+		PlayerPrefs.SetInt(AVUtility.ScrambleStringFlip(key), value);
+		PlayerPrefs.SetString(key, AVUtility.ScrambleStringFlip(value.ToString()));
 	}
 	
     public static int[] MagnetPrices = {1000, 5000, 10000, 20000, 35000, 60000, 100000};
@@ -195,9 +195,9 @@ public class PlayerData
 	
 	public static bool CanShowGemVideo()
 	{
-		DateTime currentTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+		DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 		
-		int currentSeconds = (int)(DateTime.UtcNow - currentTime).TotalSeconds;
+		int currentSeconds = (int)(DateTime.UtcNow - epoch).TotalSeconds;
 		
 		int lastChecked = PlayerPrefs.GetInt("TimeClickedVideo ", 0);
 		
@@ -210,9 +210,9 @@ public class PlayerData
 	
 	public static void GemVideoWatched()
 	{
-		DateTime currentTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+		DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 		
-		int currentSeconds = (int)(DateTime.UtcNow - currentTime).TotalSeconds;
+		int currentSeconds = (int)(DateTime.UtcNow - epoch).TotalSeconds;
 		
 		PlayerPrefs.SetInt("TimeClickedVideo ", currentSeconds);
 	}
@@ -225,9 +225,9 @@ public class PlayerData
 	
 	public static bool TimeForFriendUpdate()
 	{
-		DateTime currentTime =  new DateTime(1970,1,1,0,0,0, DateTimeKind.Utc);
+		DateTime epoch =  new DateTime(1970,1,1,0,0,0, DateTimeKind.Utc);
 
-		int currentSeconds = (int)(DateTime.UtcNow - currentTime).TotalSeconds;
+		int currentSeconds = (int)(DateTime.UtcNow - epoch).TotalSeconds;
 		
 		TimeUpdatedFriends = PlayerPrefs.GetInt("TimeUpdatedFriends ", 0);
 		TimeBeforeNextFriendCheck = PlayerPrefs.GetInt("TimeBeforeNextFriendCheck", MinTimeBeforeFriendCheck);
@@ -374,8 +374,7 @@ public class PlayerData
     {
         get
         {
-            float f = PlayerPrefs.GetFloat("Sensitivity", DefaultSensitivity);
-			return f;
+            return PlayerPrefs.GetFloat("Sensitivity", DefaultSensitivity);
         }
         set
         {

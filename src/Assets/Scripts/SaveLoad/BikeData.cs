@@ -200,7 +200,7 @@ public class BikeData
         return false;
     }
 
-    public static BikeData[] GetOrderedCharacters()
+    public static BikeData[] GetOrderedBikes()
     {
         List<BikeData> data = new List<BikeData>();
         data.Add(BikeData.BoyBike);
