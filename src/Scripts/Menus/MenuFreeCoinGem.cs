@@ -54,8 +54,8 @@ public class MenuFreeCoinGem : IMenu
 		VideoAdRewardFront.text = "1k";
 		VideoAdRewardBack.text = VideoAdRewardFront.text;
 
-		GemAdRewardFront.text = ""+1;
-		GemAdRewardBack.text = ""+1;
+		GemAdRewardFront.text = ""+GameData.VideoGemReward;
+		GemAdRewardBack.text = ""+GameData.VideoGemReward;
 		
 		AVAdMobManager.Instance.ShowBanner();
 	}
@@ -99,7 +99,7 @@ public class MenuFreeCoinGem : IMenu
 	{
 		if(canClickThousand)
 		{
-			AVAdColonyManager.Instance.ShowVideo(2);
+			AVAdColonyManager.Instance.ShowVideo((int)Zones.THOUSAND_COINS_VIDEO_2);
 			MenuDeath.VideoResetTime = DateTime.Now.AddMinutes(2);
 			canClickThousand = false;
 		}
@@ -107,17 +107,17 @@ public class MenuFreeCoinGem : IMenu
 	
 	private void WatchVideoGemOnClick()
 	{
-		AVAdColonyManager.Instance.ShowVideo(4);
+		AVAdColonyManager.Instance.ShowVideo((int)Zones.REWARDED_GEMS);
 	}
 	
 	void UpdateTimeTillResetText()
 	{
-		TimeSpan fromReset = (MenuDeath.VideoResetTime - DateTime.Now);
-		if(fromReset.TotalSeconds > 0 )
+		TimeSpan timeTillReset = (MenuDeath.VideoResetTime - DateTime.Now);
+		if(timeTillReset.TotalSeconds > 0 )
 		{
-			string hours = ((fromReset.Hours.ToString().Length == 1) ?"0" : string.Empty)+ fromReset.Hours;
-			string minutes = ((fromReset.Minutes.ToString().Length == 1) ?"0" : string.Empty)+ fromReset.Minutes;
-			string seconds = ((fromReset.Seconds.ToString().Length == 1) ?"0" : string.Empty)+ fromReset.Seconds;
+			string hours = ((timeTillReset.Hours.ToString().Length == 1) ?"0" : string.Empty)+ timeTillReset.Hours;
+			string minutes = ((timeTillReset.Minutes.ToString().Length == 1) ?"0" : string.Empty)+ timeTillReset.Minutes;
+			string seconds = ((timeTillReset.Seconds.ToString().Length == 1) ?"0" : string.Empty)+ timeTillReset.Seconds;
 			FreeTextFront.text = minutes+":"+seconds;
 			FreeTextBack.text = minutes+":"+seconds;
 			canClickThousand = false;
@@ -158,17 +158,17 @@ public class MenuFreeCoinGem : IMenu
 	{
 		Debug.Log("AdColony " + watched);
 		
-		if(watched == AVAppConstants.AndroidAdColonyZones[2] || watched == AVAppConstants.AndroidAdColonyZones[3]
-			|| watched == AVAppConstants.AmazonAdColonyZones[2] || watched == AVAppConstants.AmazonAdColonyZones[3]
-			|| watched == AVAppConstants.iOSAdColonyZones[2] || watched == AVAppConstants.iOSAdColonyZones[3])
+		if(watched == AVAppConstants.AndroidAdColonyZones[(int)Zones.THOUSAND_COINS_VIDEO_2] || watched == AVAppConstants.AndroidAdColonyZones[(int)Zones.THOUSAND_COINS_VIDEO_3]
+			|| watched == AVAppConstants.AmazonAdColonyZones[(int)Zones.THOUSAND_COINS_VIDEO_2] || watched == AVAppConstants.AmazonAdColonyZones[(int)Zones.THOUSAND_COINS_VIDEO_3]
+			|| watched == AVAppConstants.iOSAdColonyZones[(int)Zones.THOUSAND_COINS_VIDEO_2] || watched == AVAppConstants.iOSAdColonyZones[(int)Zones.THOUSAND_COINS_VIDEO_3])
 		{
 			
 			if(!AVMsgBox.IsShowingDialog())
 			{
-				AVMsgBox.Show("Reward ", "You earned "+1000+" coins!", AVMsgBoxType.OK, (response) => { });
+				AVMsgBox.Show("Reward ", "You earned "+GameData.VideoCoinReward+" coins!", AVMsgBoxType.OK, (response) => { });
 			}
 			
-			GameData.CoinsToSpend += 1000;
+			GameData.CoinsToSpend += GameData.VideoCoinReward;
 			PlayerData.Coins = GameData.CoinsToSpend;
 			
 			

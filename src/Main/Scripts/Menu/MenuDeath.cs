@@ -165,7 +165,7 @@ public class MenuDeath : IMenu {
 	public HouseAdParts houseAd;
 
 	int lastAdShown = 0;
-	float TimeSinceLastAd = 0f;
+	float LastAdTime = 0f;
 
 	bool canClickThousand = true;
 	
@@ -367,17 +367,17 @@ public class MenuDeath : IMenu {
 		
 		
 		if(GameData.CoinsCollectedOnRun>=800 && GameData.CoinsCollectedOnRun<=1200) {
-			if(AVAdColonyManager.Instance.VideoAvailable(0)) {
+			if(AVAdColonyManager.Instance.VideoAvailable((int)Zones.DOUBLE_COINS)) {
 				DoubleCoinsButton.gameObject.SetActive(true);
 				GemVideoButton.gameObject.SetActive(false);
 			
-			} else if(AVAdColonyManager.Instance.VideoAvailable(4)) {
+			} else if(AVAdColonyManager.Instance.VideoAvailable((int)Zones.REWARDED_GEMS)) {
 				DoubleCoinsButton.gameObject.SetActive(false);
 				GemVideoButton.gameObject.SetActive(true);
 			}
 		}else {
 			DoubleCoinsButton.gameObject.SetActive(false);
-			if(AVAdColonyManager.Instance.VideoAvailable(4)) {
+			if(AVAdColonyManager.Instance.VideoAvailable((int)Zones.REWARDED_GEMS)) {
 				GemVideoButton.gameObject.SetActive(true);
 			}
 		}
@@ -392,34 +392,34 @@ public class MenuDeath : IMenu {
 		
 		GameData.NumberOfRuns++;
 
-		if(Time.time-TimeSinceLastAd >= 115f) {
+		if(Time.time-LastAdTime >= 115f) {
 			
 			GameData.NumberOfRuns = 2 + 2 * lastAdShown;
-			TimeSinceLastAd =Time.time;
+			LastAdTime =Time.time;
 		}
 		
 		if(GameData.NumberOfRuns % 8 == 2) {
 			lastAdShown = 1;
 			AVAdMobManager.Instance.ShowAbMobIntersitial();
 			GameData.JustShownAd = true;
-			TimeSinceLastAd =Time.time;
+			LastAdTime =Time.time;
 			
 		} else if(GameData.NumberOfRuns % 8 == 4) {
 			lastAdShown = 2;
 			AVAdMobManager.Instance.ShowAbMobIntersitial();
 			GameData.JustShownAd = true;
-			TimeSinceLastAd =Time.time;
+			LastAdTime =Time.time;
 			
 		} else if(GameData.NumberOfRuns % 8 == 6) {
 			lastAdShown = 3;
 			AVAdMobManager.Instance.ShowAbMobIntersitial();
 			GameData.JustShownAd = true;
-			TimeSinceLastAd =Time.time;
+			LastAdTime =Time.time;
 		} else if(GameData.NumberOfRuns % 8 == 0) {
 			GameData.JustShownAd = true;
 			houseAd.Show();
 			lastAdShown = 0;
-			TimeSinceLastAd =Time.time;
+			LastAdTime =Time.time;
 		}
 	}
 
@@ -486,23 +486,23 @@ public class MenuDeath : IMenu {
 	
 	private void DoubleCoinsOnClick()
 	{
-		AVAdColonyManager.Instance.ShowVideo(0);
+		AVAdColonyManager.Instance.ShowVideo((int)Zones.DOUBLE_COINS);
 		DoubleCoinsButton.gameObject.SetActive(false);
-		if(AVAdColonyManager.Instance.VideoAvailable(4)) {
+		if(AVAdColonyManager.Instance.VideoAvailable((int)Zones.REWARDED_GEMS)) {
 			GemVideoButton.gameObject.SetActive(true);
 		}
 	}
 	
 	private void GemOnClick()
 	{
-		AVAdColonyManager.Instance.ShowVideo(4);
+		AVAdColonyManager.Instance.ShowVideo((int)Zones.REWARDED_GEMS);
 	}
 
 	private void ThousandCoinsOnClick()
 	{
 		if(canClickThousand) {
 			VideoResetTime = DateTime.Now.AddMinutes(2);
-			AVAdColonyManager.Instance.ShowVideo(1);
+			AVAdColonyManager.Instance.ShowVideo((int)Zones.THOUSAND_COINS_VIDEO);
 			canClickThousand = false;
 		}
 	}
@@ -617,9 +617,9 @@ public class MenuDeath : IMenu {
 		Debug.Log("VIDEO SHOWN ADCOLONY " + watched);
 		TotalCoins.text = GameData.CoinsToSpend.ToString("N0");
 		
-		if(watched==AVAppConstants.AndroidAdColonyZones[0] 
-					|| watched==AVAppConstants.AmazonAdColonyZones[0]
-					|| watched==AVAppConstants.iOSAdColonyZones[0]) {
+		if(watched==AVAppConstants.AndroidAdColonyZones[(int)Zones.DOUBLE_COINS] 
+					|| watched==AVAppConstants.AmazonAdColonyZones[(int)Zones.DOUBLE_COINS]
+					|| watched==AVAppConstants.iOSAdColonyZones[(int)Zones.DOUBLE_COINS]) {
 			GameData.CoinsToSpend += GameData.CoinsCollectedOnRun;
 			PlayerData.Coins = GameData.CoinsToSpend;
 			TotalCoins.text = PlayerData.Coins.ToString("N0");
@@ -629,15 +629,15 @@ public class MenuDeath : IMenu {
 						
 					});
 			}
-		}else if(watched==AVAppConstants.AndroidAdColonyZones[1] 
-					|| watched==AVAppConstants.AmazonAdColonyZones[1]
-					|| watched==AVAppConstants.iOSAdColonyZones[1]) {
-			GameData.CoinsToSpend += 1000;
+		}else if(watched==AVAppConstants.AndroidAdColonyZones[(int)Zones.THOUSAND_COINS_VIDEO] 
+					|| watched==AVAppConstants.AmazonAdColonyZones[(int)Zones.THOUSAND_COINS_VIDEO]
+					|| watched==AVAppConstants.iOSAdColonyZones[(int)Zones.THOUSAND_COINS_VIDEO]) {
+			GameData.CoinsToSpend += GameData.VideoCoinReward;
 			PlayerData.Coins = GameData.CoinsToSpend;
 			TotalCoins.text = PlayerData.Coins.ToString("N0");
 			TotalGems.text = PlayerData.Gems.ToString("N0");
 			if (!AVMsgBox.IsShowingDialog()) {
-				AVMsgBox.Show("Reward ", "You earned " +1000 + " Coin(s)!", AVMsgBoxType.OK,delegate(AVMsgBoxResponse response) {
+				AVMsgBox.Show("Reward ", "You earned " +GameData.VideoCoinReward + " Coin(s)!", AVMsgBoxType.OK,delegate(AVMsgBoxResponse response) {
 						
 					});
 			}
@@ -858,7 +858,7 @@ public class MenuDeath : IMenu {
 	}
 	
 
-    public void SkipMission(Mission missionToSkip, int abc)
+    public void SkipMission(Mission missionToSkip, int tabIndex)
     {
         if (missionToSkip.Progress < missionToSkip.Goal && !AVMsgBox.IsShowingDialog())
         {
@@ -868,7 +868,7 @@ public class MenuDeath : IMenu {
                 {
                     if (GameData.CoinsToSpend >= (2500 * missionToSkip.Stars))
                     {
-                        SkipMissionAfterPopup(missionToSkip, abc);
+                        SkipMissionAfterPopup(missionToSkip, tabIndex);
                     }else {
                         AVMsgBox.Show("NOT ENOUGH COINS! ", "Would you like to visit the shop to buy more?", AVMsgBoxType.YES_NO, delegate(AVMsgBoxResponse responses)
 	                    {
@@ -883,7 +883,7 @@ public class MenuDeath : IMenu {
         }
     }
 	
-	public void SkipMissionAfterPopup(Mission missionToSkip,int abc)
+	public void SkipMissionAfterPopup(Mission missionToSkip,int tabIndex)
 	{
 		if (missionToSkip.Progress < missionToSkip.Goal && NMenuManager.Manager.CanSpendAmountAndPurchase(2500*missionToSkip.Stars)==CanPurchase.YES)
 		{
@@ -895,9 +895,9 @@ public class MenuDeath : IMenu {
 			missionToSkip.Skip = true;
 			missionToSkip.Progress = missionToSkip.Goal;
 
-            if (abc == 0)
+            if (tabIndex == 0)
                 UpdateMissionTabA();
-            else if (abc == 1)
+            else if (tabIndex == 1)
                 UpdateMissionTabB();
             else
                 UpdateMissionTabC();

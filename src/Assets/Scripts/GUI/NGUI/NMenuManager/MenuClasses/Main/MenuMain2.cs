@@ -39,7 +39,7 @@ public class MenuMain2: IMenu
 	public tk2dSprite PaintSplat;
 
 	private Vector3 origEventsPos;
-	private Vector3 origSettingePos;
+	private Vector3 origSettingsPos;
 	private Vector3 origEventsRightPos;
 	private Vector3 origTapToPlayPos;
 	private Vector3 origMissionsPos;
@@ -52,7 +52,7 @@ public class MenuMain2: IMenu
 	private Vector3 origRobotButtonPos;
 	private Vector3 origResourcePackButtonPos;
 	private Vector3 origWhatsNewButtonPos;
-	private Vector3 origMysterCardButtonPos;
+	private Vector3 origMysteryCardButtonPos;
 	private Vector3 origFreeCoinPos;
 	public GameObject Preloader;
 	public tk2dClippedSprite LoadingBar;
@@ -100,7 +100,7 @@ public class MenuMain2: IMenu
 
 		AVAdColonyManager.Instance.OnVideoWatched += VideoShown;
 
-		origSettingePos = SettingsObject.transform.localPosition;
+		origSettingsPos = SettingsObject.transform.localPosition;
 		origTapToPlayPos = TapToPlayObject.transform.localPosition;
 		origDailyPos = DailyObject.transform.localPosition;
 		origFriendsPos = FriendsObject.transform.localPosition;
@@ -109,7 +109,7 @@ public class MenuMain2: IMenu
 		origFreeButtonPos = FreeButtonObject.transform.localPosition;
 		origFreeCoinPos = FreeCoins.transform.localPosition;
 		origRobotButtonPos = RobotButtonObject.transform.localPosition;
-		origMysterCardButtonPos = MysteryCards.gameObject.transform.localPosition;
+		origMysteryCardButtonPos = MysteryCards.gameObject.transform.localPosition;
 		origWhatsNewButtonPos = WhatsNewButton.gameObject.transform.localPosition;
 		origResourcePackButtonPos = ResourcePackButton.gameObject.transform.localPosition;
 		origShopPos = ShopObject.transform.localPosition;
@@ -163,7 +163,7 @@ public class MenuMain2: IMenu
 			watched == AVAppConstants.iOSAdColonyZones[(int)Zones.REWARDED_GEMS] || watched == AVAppConstants.iOSAdColonyZones[(int)Zones.REWARDED_GEMS]) {
 
 			if(AVMsgBox.IsShowingDialog() == false)
-				AVMsgBox.Show("Reward ", "You earned " + 1 + " Gem(s)!", AVMsgBoxType.OK,
+				AVMsgBox.Show("Reward ", "You earned " + GameData.VideoGemReward + " Gem(s)!", AVMsgBoxType.OK,
 					delegate(AVMsgBoxResponse response) {
 					});
 
@@ -366,8 +366,8 @@ public class MenuMain2: IMenu
 
 			StartCoroutine(AnimatedShow());
 
-			FreeStuffFront.text = string.Empty + 1;
-			FreeStuffBack.text = string.Empty + 1;
+			FreeStuffFront.text = string.Empty + GameData.VideoGemReward;
+			FreeStuffBack.text = string.Empty + GameData.VideoGemReward;
 			FreeStuff.gameObject.SetActive(true);
 		} else {
 			Preloader.SetActive(true);
@@ -393,8 +393,8 @@ public class MenuMain2: IMenu
 		StartCameraTransition();
 		StartCoroutine(AnimatedShow());
 
-		FreeStuffFront.text = string.Empty + 1;
-		FreeStuffBack.text = string.Empty + 1;
+		FreeStuffFront.text = string.Empty + GameData.VideoGemReward;
+		FreeStuffBack.text = string.Empty + GameData.VideoGemReward;
 		FreeStuff.gameObject.SetActive(true);
 	}
 
@@ -423,13 +423,13 @@ public class MenuMain2: IMenu
 	{
 		ResetTransformsForAnimation();
 
-		AVUtility.TweenPositionEaseInOut(SettingsObject, TWEEN_POSITION_TIME, origSettingePos);
+		AVUtility.TweenPositionEaseInOut(SettingsObject, TWEEN_POSITION_TIME, origSettingsPos);
 		AVUtility.TweenPositionEaseInOut(TapToPlayObject, TWEEN_POSITION_TIME, origTapToPlayPos);
 		AVUtility.TweenPositionEaseInOut(PaintSplatObject, TWEEN_POSITION_TIME, origPaintSplatPos);
 		AVUtility.TweenPositionEaseInOut(FreeButtonObject, TWEEN_POSITION_TIME, origFreeButtonPos);
 		AVUtility.TweenPositionEaseInOut(FreeCoins.gameObject, TWEEN_POSITION_TIME, origFreeCoinPos);
 		AVUtility.TweenPositionEaseInOut(RobotButtonObject, TWEEN_POSITION_TIME, origRobotButtonPos);
-		AVUtility.TweenPositionEaseInOut(MysteryCards.gameObject, TWEEN_POSITION_TIME, origMysterCardButtonPos);
+		AVUtility.TweenPositionEaseInOut(MysteryCards.gameObject, TWEEN_POSITION_TIME, origMysteryCardButtonPos);
 		AVUtility.TweenPositionEaseInOut(WhatsNewButton.gameObject, TWEEN_POSITION_TIME, origWhatsNewButtonPos);
 		AVUtility.TweenPositionEaseInOut(ResourcePackButton.gameObject, TWEEN_POSITION_TIME, origResourcePackButtonPos);
 		AVUtility.TweenPositionEaseInOut(DailyObject, TWEEN_POSITION_TIME, origDailyPos);
@@ -446,13 +446,13 @@ public class MenuMain2: IMenu
 
 		TweenAlpha.Begin(TapToPlayObject, TWEEN_POSITION_TIME, 0f);
 
-		AVUtility.TweenPositionEaseInOut(SettingsObject, TWEEN_POSITION_TIME, origSettingePos + UpOffset);
+		AVUtility.TweenPositionEaseInOut(SettingsObject, TWEEN_POSITION_TIME, origSettingsPos + UpOffset);
 		AVUtility.TweenPositionEaseInOut(TapToPlayObject, TWEEN_POSITION_TIME, origTapToPlayPos + DownOffset);
 		AVUtility.TweenPositionEaseInOut(PaintSplatObject, TWEEN_POSITION_TIME, origPaintSplatPos + DownOffset);
 		AVUtility.TweenPositionEaseInOut(FreeButtonObject, TWEEN_POSITION_TIME, origFreeButtonPos + RightOffset);
 		AVUtility.TweenPositionEaseInOut(FreeCoins.gameObject, TWEEN_POSITION_TIME, origFreeCoinPos + RightOffset);
 		AVUtility.TweenPositionEaseInOut(RobotButtonObject, TWEEN_POSITION_TIME, origRobotButtonPos + RightOffset);
-		AVUtility.TweenPositionEaseInOut(MysteryCards.gameObject, TWEEN_POSITION_TIME, origMysterCardButtonPos + RightOffset);
+		AVUtility.TweenPositionEaseInOut(MysteryCards.gameObject, TWEEN_POSITION_TIME, origMysteryCardButtonPos + RightOffset);
 		AVUtility.TweenPositionEaseInOut(WhatsNewButton.gameObject, TWEEN_POSITION_TIME, origWhatsNewButtonPos + RightOffset);
 		AVUtility.TweenPositionEaseInOut(ResourcePackButton.gameObject, TWEEN_POSITION_TIME, origResourcePackButtonPos + UpOffset);
 		AVUtility.TweenPositionEaseInOut(DailyObject, TWEEN_POSITION_TIME, origDailyPos + DownOffset);
@@ -470,12 +470,12 @@ public class MenuMain2: IMenu
 	}
 
 	private void ResetTransformsForAnimation() {
-		SettingsObject.transform.localPosition = origSettingePos + UpOffset;
+		SettingsObject.transform.localPosition = origSettingsPos + UpOffset;
 		PaintSplatObject.transform.localPosition = origPaintSplatPos + DownOffset;
 		FreeButtonObject.transform.localPosition = origFreeButtonPos + RightOffset;
 		FreeCoins.transform.localPosition = origFreeCoinPos + RightOffset;
 		RobotButtonObject.transform.localPosition = origRobotButtonPos + RightOffset;
-		MysteryCards.gameObject.transform.localPosition = origMysterCardButtonPos + RightOffset;
+		MysteryCards.gameObject.transform.localPosition = origMysteryCardButtonPos + RightOffset;
 		WhatsNewButton.gameObject.transform.localPosition = origWhatsNewButtonPos + RightOffset;
 		ResourcePackButton.gameObject.transform.localPosition = origResourcePackButtonPos + UpOffset;
 		TapToPlayObject.transform.localPosition = origTapToPlayPos + DownOffset;
