@@ -100,8 +100,7 @@ public class CardRewardsManager
 
 	public TokenRewards GetRandomTokenReward()
 	{
-		TokenRewards chanceWeighting = (TokenRewards)GetRandomFromWeightedList.GetRandomItem(characterBikeTokens);
-		return chanceWeighting;
+		return (TokenRewards)GetRandomFromWeightedList.GetRandomItem(characterBikeTokens);
 	}
 
 }

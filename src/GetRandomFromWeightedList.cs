@@ -35,14 +35,14 @@ public class GetRandomFromWeightedList
 	
 	private static float GetTotalWeight(WeightedInterface[] list)
 	{
-		float chance = 0f;
+		float totalWeight = 0f;
 		
 		foreach(WeightedInterface chanceWeighting in list)
 		{
-			chance += chanceWeighting.Chance;  
+			totalWeight += chanceWeighting.Chance;  
 		}
 		
-		return chance;
+		return totalWeight;
 	}
 	
 

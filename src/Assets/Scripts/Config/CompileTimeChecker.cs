@@ -5,18 +5,16 @@ public class CompileTimeChecker {
         string dateTimeNow = System.DateTime.Now.ToString();
         string lastCompileDateTime = CurrentCompileTime.Time;
         if (lastCompileDateTime != dateTimeNow) {
-            CreateNewBuildVersionClassFile(dateTimeNow);
+            CreateNewCompileTimeClassFile(dateTimeNow);
         }
     }
-    private static string CreateNewBuildVersionClassFile(string bundleVersion) {
+    private static string CreateNewCompileTimeClassFile(string compileTime) {
         using (System.IO.StreamWriter writer = new System.IO.StreamWriter(TargetCodeFile, false)) {
             try {
-                string code = GenerateCode(bundleVersion);
-                System.IO.TextWriter tw = writer;
-                tw.WriteLine("{0}", code);
+                string code = GenerateCode(compileTime);
+                writer.WriteLine("{0}", code);
             } catch (System.Exception ex) {
-                string error = " threw:\n" + ex.ToString();
-                UnityEngine.Debug.LogError(error);
+                UnityEngine.Debug.LogError(" threw:\n" + ex.ToString());
             }
         }
         return TargetCodeFile;

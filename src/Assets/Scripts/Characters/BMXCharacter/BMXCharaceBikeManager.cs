@@ -7,23 +7,23 @@ public class BMXCharaceBikeManager : UnityEngine.MonoBehaviour {
         Initialize();
     }
     public void ClearCharacters() {
-        for (int a = 0; a < m_CharacterAssetData.Count; a++) {
-            for (int b = 0; b < m_CharacterAssetData[a].Length; b++) {
-                m_CharacterAssetData[a][b].Unload();
+        for (int pos = 0; pos < m_CharacterAssetData.Count; pos++) {
+            for (int costume = 0; costume < m_CharacterAssetData[pos].Length; costume++) {
+                m_CharacterAssetData[pos][costume].Unload();
             }
         }
     }
     public void ClearBikes() {
-        for (int a = 0; a < m_BikeAssetData.Count; a++) {
-            for (int b = 0; b < m_BikeAssetData[a].Length; b++) {
-                m_BikeAssetData[a][b].Unload();
+        for (int pos = 0; pos < m_BikeAssetData.Count; pos++) {
+            for (int costume = 0; costume < m_BikeAssetData[pos].Length; costume++) {
+                m_BikeAssetData[pos][costume].Unload();
             }
         }
     }
     public void ClearGliders() {
-        for (int a = 0; a < m_GliderAssetData.Count; a++) {
-            for (int b = 0; b < m_GliderAssetData[a].Length; b++) {
-                m_GliderAssetData[a][b].Unload();
+        for (int pos = 0; pos < m_GliderAssetData.Count; pos++) {
+            for (int costume = 0; costume < m_GliderAssetData[pos].Length; costume++) {
+                m_GliderAssetData[pos][costume].Unload();
             }
         }
     }
@@ -58,7 +58,7 @@ public class BMXCharaceBikeManager : UnityEngine.MonoBehaviour {
     }
     private void Initialize() {
         Instance = this;
-        if ((object)m_CharacterAssetData != null) {
+        if (m_CharacterAssetData != null) {
             return;
         }
         m_CharacterAssetData = new System.Collections.Generic.List<BMXCharacterAssetData[]>();

@@ -3,22 +3,22 @@ public class BMXCharacterAssetData {
     private UnityEngine.GameObject _ObjectData;
     public UnityEngine.GameObject ObjectData {
         get {
-            if ((UnityEngine.Object)_ObjectData == (UnityEngine.Object)null) {
-                UnityEngine.Debug.LogError((object)(" Returning a GameObject that hasn't yet been loaded! [" + Path + "]"));
+            if (_ObjectData == null) {
+                UnityEngine.Debug.LogError(" Returning a GameObject that hasn't yet been loaded! [" + Path + "]");
             }
             return _ObjectData;
         }
     }
     public bool IsLoaded() {
-        if ((UnityEngine.Object)_ObjectData != (UnityEngine.Object)null) {
+        if (_ObjectData != null) {
             return true;
         }
         return false;
     }
     public void Load() {
-        _ObjectData = (object)UnityEngine.Resources.Load(Path, typeof(UnityEngine.GameObject)) as UnityEngine.GameObject;
-        if ((UnityEngine.Object)_ObjectData == (UnityEngine.Object)null) {
-            UnityEngine.Debug.LogError((object)(" Issue loading GameObject from path: " + Path));
+        _ObjectData = UnityEngine.Resources.Load(Path, typeof(UnityEngine.GameObject)) as UnityEngine.GameObject;
+        if (_ObjectData == null) {
+            UnityEngine.Debug.LogError(" Issue loading GameObject from path: " + Path);
         }
     }
     public void Unload() {
