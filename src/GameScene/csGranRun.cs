@@ -96,14 +96,14 @@ public class csGranRun : MonoBehaviour
 	}
 
 	// Puts the main camera at the preset. Only instant placement is used by the menus.
-	public void ApplyInstantCameraTransform(CutsceneCameraTransform t, bool instant)
+	public void ApplyInstantCameraTransform(CutsceneCameraTransform preset, bool instant)
 	{
 		Camera cam = Camera.main;
 		if (cam == null)
 		{
 			return;
 		}
-		cam.transform.position = CameraPositions[(int)t];
-		cam.transform.eulerAngles = CameraRotations[(int)t];
+		cam.transform.position = CameraPositions[(int)preset];
+		cam.transform.eulerAngles = CameraRotations[(int)preset];
 	}
 }

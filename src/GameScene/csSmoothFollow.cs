@@ -99,7 +99,7 @@ public class csSmoothFollow : MonoBehaviour
 
 			m_Distance = MaxDistance;
 		}
-		m_TempPosition -= Quaternion.Euler(0, wantedRotationAngle, 0) * Vector3.forward * m_Distance;
+		m_TempPosition -= currentRotation * Vector3.forward * m_Distance;
 
 		// Set the height of the camera
 		m_TempPosition = new Vector3(m_TempPosition.x, m_TempPosition.y + height, m_TempPosition.z);

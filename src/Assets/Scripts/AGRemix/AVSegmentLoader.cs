@@ -92,7 +92,6 @@ public class AVSegmentLoader : MonoBehaviour {
                 float minSpawnDistance = FloatExtensions.FloatForeignCharacterParse(segment["MinSpawnDistance"].Value);
                 float maxSpawnDistance = FloatExtensions.FloatForeignCharacterParse(segment["MaxSpawnDistance"].Value);
                 float timeUntilNextAllowed = FloatExtensions.FloatForeignCharacterParse(segment["TimeUntilNextAllowed"].Value);
-                string name = segment["Name"].Value;
 
                 SegmentSpawnLoc location = GetSpawnLocFromName(segment["location"].Value);
 

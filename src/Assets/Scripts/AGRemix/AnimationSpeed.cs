@@ -25,9 +25,9 @@ public class AnimationSpeed : MonoBehaviour
 	{
         foreach (AnimationState animationState in Animation)
 		{
-            InternalAnimationStates i = new InternalAnimationStates();
-            i.state = animationState;
-            animationStates.Add(i);
+            InternalAnimationStates internalState = new InternalAnimationStates();
+            internalState.state = animationState;
+            animationStates.Add(internalState);
 		}
 		
 		AnimationSpeedController.AnimationPauseList.Add(this);

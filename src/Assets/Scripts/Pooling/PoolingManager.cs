@@ -13,12 +13,12 @@ public static class PoolingManager
 		{
 			while (recycled.Count > 0)
 			{
-				AVManagedGameObject obj = recycled[recycled.Count - 1];
+				AVManagedGameObject pooled = recycled[recycled.Count - 1];
 				recycled.RemoveAt(recycled.Count - 1);
-				if (obj != null)
+				if (pooled != null)
 				{
-					obj.gameObject.SetActive(true);
-					return obj;
+					pooled.gameObject.SetActive(true);
+					return pooled;
 				}
 			}
 		}
@@ -33,16 +33,16 @@ public static class PoolingManager
 		return managed;
 	}
 
-	public static void Recycle(AVManagedGameObject obj)
+	public static void Recycle(AVManagedGameObject managed)
 	{
-		obj.gameObject.SetActive(false);
+		managed.gameObject.SetActive(false);
 
 		List<AVManagedGameObject> recycled;
-		if (!m_Recycled.TryGetValue(obj.Prefab, out recycled))
+		if (!m_Recycled.TryGetValue(managed.Prefab, out recycled))
 		{
 			recycled = new List<AVManagedGameObject>();
-			m_Recycled.Add(obj.Prefab, recycled);
+			m_Recycled.Add(managed.Prefab, recycled);
 		}
-		recycled.Add(obj);
+		recycled.Add(managed);
 	}
 }
