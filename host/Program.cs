@@ -85,8 +85,7 @@ namespace Host
 
 		static string Tap(SceneBuilder scene, string path)
 		{
-			object target = Resolve(path);
-			Component button = target as Component;
+			Component button = Resolve(path) as Component;
 			if (button == null)
 			{
 				return "no such button: " + path;

@@ -145,7 +145,7 @@ namespace Host
 			shop.ResourceItems = new MenuShop.ResourceItem[1];
 			shop.ResourceItems[0] = new MenuShop.ResourceItem();
 			shop.ResourceItems[0].inAppArrayPos = (int)IAPType.RESOURCE_PACK;
-			shop.ResourceItems[0].CharacterId = (BMXCharacterBikeIds.Characters)5;
+			shop.ResourceItems[0].CharacterId = BMXCharacterBikeIds.Characters.DAREDEVIL;
 		}
 
 		// Fills every public reference field left empty, as a saved scene fills it: with the scene's object of

@@ -1,4 +1,4 @@
-// Issue 2: the shipped level data loads into AGSegmentManager; PlayerData's secure values.
+// The shipped level data loads into AGSegmentManager; PlayerData's secure values.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// Tests of the menu framework and the two start menus (issue 3): NMenuManager, MenuMain, MenuMain2.
+// Tests of the menu framework and the two start menus: NMenuManager, MenuMain, MenuMain2.
 using System.Reflection;
 using Host;
 using UnityEngine;
@@ -221,7 +221,7 @@ namespace Tests
 				AVMsgBox.Clear();
 			}
 			Assert.Equal(3000, GameData.CoinsToSpend);
-			AVAdColonyManager.Instance.ShowVideo(0);
+			AVAdColonyManager.Instance.ShowVideo((int)Zones.DOUBLE_COINS);
 			Assert.Equal(3000, GameData.CoinsToSpend);
 			Assert.Equal(gems + 1, GameData.GemsToSpend);
 		}

@@ -1,4 +1,4 @@
-// Tests of the death menu and the missions (issue 5): MenuDeath, Mission, MissionTabObject, CanSpendAmountAndPurchase.
+// Tests of the death menu and the missions: MenuDeath, Mission, MissionTabObject, CanSpendAmountAndPurchase.
 using System.Collections.Generic;
 using Host;
 using UnityEngine;
@@ -175,7 +175,7 @@ namespace Tests
 			{
 				Do("wait 1", "tap MenuDeath." + buttons[i], "wait 1");
 				Assert.Same(screens[i], manager.TopMenu());
-				if (i < 3)
+				if (i < powerupTab.Length)
 				{
 					Assert.Equal(powerupTab[i], manager.MenuShop.PowerupScroll.activeSelf);
 					Assert.Equal("Menu Death", MenuShop.InAppFrom);

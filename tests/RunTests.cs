@@ -1,4 +1,4 @@
-// Tests of the run and its end (issue 4): GamePlayer, PlayerAnimation, the riding sound, resurrection, high score.
+// Tests of the run and its end: GamePlayer, PlayerAnimation, the riding sound, resurrection, high score.
 using Host;
 using UnityEngine;
 using Xunit;
@@ -34,7 +34,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job1_RunRidesCountsDistanceAndTakesCoins()
+		public void RunRidesCountsDistanceAndTakesCoins()
 		{
 			StartHost(true);
 			int played = PlayerData.NumTimesPlayed;
@@ -58,7 +58,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job2_FirstCrashPausesThenFreeReviveResumes()
+		public void FirstCrashPausesThenFreeReviveResumes()
 		{
 			StartHost(false);
 			Do("tap MenuMain.GirlButton", "wait 2");
@@ -89,7 +89,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job3_SaveMeDoublesFreeGemsOnceAndCountdownEndsRun()
+		public void SaveMeDoublesFreeGemsOnceAndCountdownEndsRun()
 		{
 			PlayerData.Revived = true;
 			StartHost(true);
@@ -141,7 +141,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Job4_EndOfRunBanksCoinsAndShowsHighScoreOnANewBest()
+		public void EndOfRunBanksCoinsAndShowsHighScoreOnANewBest()
 		{
 			PlayerData.Revived = true; // the free revive has no countdown
 			StartHost(true);

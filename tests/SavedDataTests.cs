@@ -1,4 +1,4 @@
-// Issue 7: saved data, bikes and characters, and the smaller parts the run rests on.
+// Saved data, bikes and characters, and the smaller parts the run rests on.
 using System;
 using System.Collections.Generic;
 using System.IO;

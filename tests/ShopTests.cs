@@ -1,4 +1,4 @@
-// Issue 6: the shop, in-app packs, mystery cards and tokens, free coins and gems, the small popups.
+// The shop, in-app packs, mystery cards and tokens, free coins and gems, the small popups.
 using Host;
 using UnityEngine;
 using Xunit;
@@ -72,7 +72,7 @@ namespace Tests
 			Assert.Equal(all + 100 - PlayerData.MagnetPrices[0], GameData.CoinsToSpend);
 			Assert.True(shop.PowerupItems[0].FullLevels[0].gameObject.activeSelf);
 			Assert.False(shop.PowerupItems[0].FullLevels[1].gameObject.activeSelf);
-			for (int p = 0; p < 4; p++)
+			for (int p = 0; p < shop.PowerupItems.Length; p++)
 			{
 				for (int i = 0; i < PlayerData.MagnetPrices.Length; i++)
 				{
@@ -84,7 +84,7 @@ namespace Tests
 			Assert.Equal(7, PlayerData.Glider);
 			Assert.Equal(7, PlayerData.DoubleJump);
 			Assert.Equal(7, PlayerData.ScoreDoubler);
-			for (int p = 0; p < 4; p++)
+			for (int p = 0; p < shop.PowerupItems.Length; p++)
 			{
 				Assert.Equal("Max", shop.PowerupItems[p].PriceTextFront.text);
 				Assert.Equal("Level 7", shop.PowerupItems[p].LevelText.text);
