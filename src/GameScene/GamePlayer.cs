@@ -89,7 +89,7 @@ public class GamePlayer : MonoBehaviour
 		if (col.tag == "Coin")
 		{
 			GameData.AddCoinsToRun(1);
-			GameAudioController.PlayCoin(Time.time - GameAudioController.Instance.timeSinceLastCoinIncrease < 0.8f);
+			GameAudioController.PlayCoin(Time.time - GameAudioController.Instance.timeSinceLastCoinIncrease < GameAudioController.TIME_BEFORE_COIN_RESET);
 			return;
 		}
 

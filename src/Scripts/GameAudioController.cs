@@ -27,7 +27,7 @@ public class GameAudioController : MonoBehaviour
 	
 	#region CONSTANTS
 
-	private const float TIME_BEFORE_COIN_RESET = 0.8f;
+	public const float TIME_BEFORE_COIN_RESET = 0.8f;
 	private const float TIME_BEFORE_SKID = 1.0f;
 
 	#endregion
